@@ -30,6 +30,7 @@ public class LevelGameManager : MonoBehaviour {
 		soundController = Singleton<SoundController>.Instance;
 		shadowGameAnimator = shadowGame.GetComponent<Animator> ();
 		LoadData ();
+		LoadStart ();
 	}
 
 	public void BtnBack(){
