@@ -62,7 +62,8 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	/// <summary>
 	/// Clicks that land on UI (pointer id 0) are ignored so buttons do not also send the farmer.
-	/// Animation is refreshed every frame toward targetMove; movement itself is done elsewhere.
+	/// He walks toward targetMove at 1.65 units a second, the speed the arrival waits assume, and
+	/// animation is refreshed every frame toward it.
 	/// </summary>
 	void Update () {
 		if(!EventSystem.current.IsPointerOverGameObject(0)){
@@ -70,6 +71,7 @@ public class FarmerController : Singleton<FarmerController> {
 				CastRay();
 			}
 		}
+		this.gameObject.transform.position = Vector3.MoveTowards(this.gameObject.transform.position, targetMove.transform.position, 1.65f * Time.deltaTime);
 		AnimMoveController(targetMove, 0.5f);	
 		// While a timed action runs, the carried-item holders are kept hidden every frame, so the
 		// farmer shows no carry sprite during the action.
@@ -559,6 +561,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// elsewhere in between moves targetMove and cancels the pickup.
 	/// </summary>
 	IEnumerator delayCheckDoing(int _id, GameObject obj){
+		targetMove.transform.position = obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -595,6 +598,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// is a harvest effect.
 	/// </summary>
 	IEnumerator delayCheckLand(GameObject _land, GameObject _obj){
+		targetMove.transform.position = _obj.transform.position;
 		landManager = _land.GetComponent<LandManager>();
 		// plantManager is read before the walk. idPlantGrowing is that of the moment of the click,
 		// not of arrival.
@@ -809,6 +813,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// the hand; crops (18-22, 29-43, 54-58) give the basket (17) back so harvesting can continue.
 	/// </summary>
 	IEnumerator delayCheckStore(int _id, GameObject _obj, GameObject _objx){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -1160,6 +1165,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// basket back.
 	/// </summary>
 	IEnumerator delayCheckStoreSunday(int _id, GameObject _obj, GameObject _objx){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -1516,6 +1522,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// </summary>
 	IEnumerator delayCheckKatchupMachine(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<KatchupMachineManager>().doingKatchup){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1559,6 +1566,7 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	IEnumerator delayCheckCheeseMachine(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<CheeseMachineManager>().doingCheese){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1599,6 +1607,7 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	IEnumerator delayCheckConfectioneryMachine(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<ConfectioneryMachineManager>().doingConfectionery){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1638,6 +1647,7 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	IEnumerator delayCheckToaster(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<ToasterManager>().doingBread){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1677,6 +1687,7 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	IEnumerator delayCheckCakeMachine(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<CakeMachine>().doingCake){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1716,6 +1727,7 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	IEnumerator delayCheckPopcornMachine(GameObject obj, GameObject _obj){
 		if(!obj.GetComponent<PopcornMachine>().doingPopcorn){
+			targetMove.transform.position = _obj.transform.position;
 			yield return new WaitForSeconds(0.1f);
 			float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 			yield return new WaitForSeconds(_distance/1.65f);
@@ -1758,6 +1770,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// and 2. When several are finished, only the first in this order is collected per visit.
 	/// </summary>
 	IEnumerator delayCheckWaterMachine(GameObject obj, GameObject _obj){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -1843,6 +1856,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// cycle and empties the hand.
 	/// </summary>
 	IEnumerator delayCheckCowshed(GameObject obj, GameObject _objx){
+		targetMove.transform.position = _objx.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -1864,6 +1878,7 @@ public class FarmerController : Singleton<FarmerController> {
 		}
 	}
 	IEnumerator delayCheckOstrichCage(GameObject obj, GameObject _objx){
+		targetMove.transform.position = _objx.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
@@ -1885,6 +1900,7 @@ public class FarmerController : Singleton<FarmerController> {
 		}
 	}
 	IEnumerator delayCheckSheepcote(GameObject obj, GameObject _objx){
+		targetMove.transform.position = _objx.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);

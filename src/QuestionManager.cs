@@ -646,11 +646,11 @@ public class QuestionManager : Singleton<QuestionManager> {
 	/// <summary>
 	/// Builds the order board for the current week and day. Each order is activated, given its item
 	/// count, and then placed by SortQuestion. The order of those calls sets the on-screen order.
-	/// Only listQuest entries 0 to 17 are hidden first. Weeks outside 0 to 13 add no orders.
+	/// Every listQuest entry is hidden first. Weeks outside 0 to 13 add no orders.
 	/// </summary>
 	public void QuestionController()
 	{
-		for (int i = 0; i < 18; i++) 
+		for (int i = 0; i < listQuest.Length; i++) 
 		{
 			listQuest[i].SetActive(false);
 		}

@@ -69,7 +69,8 @@ public class StoreManager : Singleton<StoreManager>
         {
             switch (i)
             {
-                // In this branch the quest index passed on always equals i.
+                // Both branches tick the same orders: 0-4 and 14-32 their own, milk 10, honey
+                // 11, egg 13, wool 12, carrot 5 ... rose 9.
                 case 0:
                     numberPinkFlower += value + 1;
                     questionManager.CheckFinishQuest(0);
@@ -92,39 +93,39 @@ public class StoreManager : Singleton<StoreManager>
                     break;
                 case 5:
                     numberMilk += value + 1;
-                    questionManager.CheckFinishQuest(5);
+                    questionManager.CheckFinishQuest(10);
                     break;
                 case 6:
                     numberHoney += value + 1;
-                    questionManager.CheckFinishQuest(6);
+                    questionManager.CheckFinishQuest(11);
                     break;
                 case 7:
                     numberEgg += value + 1;
-                    questionManager.CheckFinishQuest(7);
+                    questionManager.CheckFinishQuest(13);
                     break;
                 case 8:
                     numberWool += value + 1;
-                    questionManager.CheckFinishQuest(8);
+                    questionManager.CheckFinishQuest(12);
                     break;
                 case 9:
                     numberCarrot += value + 1;
-                    questionManager.CheckFinishQuest(9);
+                    questionManager.CheckFinishQuest(5);
                     break;
                 case 10:
                     numberChilli += value + 1;
-                    questionManager.CheckFinishQuest(10);
+                    questionManager.CheckFinishQuest(6);
                     break;
                 case 11:
                     numberGrape += value + 1;
-                    questionManager.CheckFinishQuest(11);
+                    questionManager.CheckFinishQuest(7);
                     break;
                 case 12:
                     numberLily += value + 1;
-                    questionManager.CheckFinishQuest(12);
+                    questionManager.CheckFinishQuest(8);
                     break;
                 case 13:
                     numberRose += value + 1;
-                    questionManager.CheckFinishQuest(13);
+                    questionManager.CheckFinishQuest(9);
                     break;
                 case 14:
                     numberKatchup += value + 1;
@@ -142,59 +143,73 @@ public class StoreManager : Singleton<StoreManager>
                     numberBread += value + 1;
                     questionManager.CheckFinishQuest(17);
                     break;
-                // Goods 18 and up never trigger a quest check in either branch.
                 case 18:
                     numberCabbage += value + 1;
+                    questionManager.CheckFinishQuest(18);
                     break;
                 case 19:
                     numberCherry += value + 1;
+                    questionManager.CheckFinishQuest(19);
                     break;
                 case 20:
                     numberEggplant += value + 1;
+                    questionManager.CheckFinishQuest(20);
                     break;
                 case 21:
                     numberPepper += value + 1;
+                    questionManager.CheckFinishQuest(21);
                     break;
                 case 22:
                     numberPineapple += value + 1;
+                    questionManager.CheckFinishQuest(22);
                     break;
                 case 23:
                     numberRadish += value + 1;
+                    questionManager.CheckFinishQuest(23);
                     break;
                 case 24:
                     numberRaspberry += value + 1;
+                    questionManager.CheckFinishQuest(24);
                     break;
                 case 25:
                     numberStrawberry += value + 1;
+                    questionManager.CheckFinishQuest(25);
                     break;
                 case 26:
                     numberLavender += value + 1;
+                    questionManager.CheckFinishQuest(26);
                     break;
                 case 27:
                     numberWatermelon += value + 1;
+                    questionManager.CheckFinishQuest(27);
                     break;
                 case 28:
                     numberCake += value + 1;
+                    questionManager.CheckFinishQuest(28);
                     break;
                 case 29:
                     numberPopcorn += value + 1;
+                    questionManager.CheckFinishQuest(29);
                     break;
                 case 30:
                     numberGrapeSoda += value + 1;
+                    questionManager.CheckFinishQuest(30);
                     break;
                 case 31:
                     numberPepperSoda += value + 1;
+                    questionManager.CheckFinishQuest(31);
                     break;
                 case 32:
                     numberWatermelonSoda += value + 1;
+                    questionManager.CheckFinishQuest(32);
                     break;
             }
         }
         else
         {
-            // Without the upgrade, quest indices for 5-13 differ from i (milk 10, honey 11, egg
-            // 13, wool 12, carrot 5 ... rose 9), while the upgraded branch passes i itself;
-            // changing either table changes which quest a delivery counts toward.
+            // Quest indices for 5-13 differ from i (milk 10, honey 11, egg 13, wool 12, carrot
+            // 5 ... rose 9), as in the upgraded branch; changing either table changes which quest
+            // a delivery counts toward.
             switch (i)
             {
                 case 0:
@@ -271,48 +286,63 @@ public class StoreManager : Singleton<StoreManager>
                     break;
                 case 18:
                     numberCabbage += value;
+                    questionManager.CheckFinishQuest(18);
                     break;
                 case 19:
                     numberCherry += value;
+                    questionManager.CheckFinishQuest(19);
                     break;
                 case 20:
                     numberEggplant += value;
+                    questionManager.CheckFinishQuest(20);
                     break;
                 case 21:
                     numberPepper += value;
+                    questionManager.CheckFinishQuest(21);
                     break;
                 case 22:
                     numberPineapple += value;
+                    questionManager.CheckFinishQuest(22);
                     break;
                 case 23:
                     numberRadish += value;
+                    questionManager.CheckFinishQuest(23);
                     break;
                 case 24:
                     numberRaspberry += value;
+                    questionManager.CheckFinishQuest(24);
                     break;
                 case 25:
                     numberStrawberry += value;
+                    questionManager.CheckFinishQuest(25);
                     break;
                 case 26:
                     numberLavender += value;
+                    questionManager.CheckFinishQuest(26);
                     break;
                 case 27:
                     numberWatermelon += value;
+                    questionManager.CheckFinishQuest(27);
                     break;
                 case 28:
                     numberCake += value;
+                    questionManager.CheckFinishQuest(28);
                     break;
                 case 29:
                     numberPopcorn += value;
+                    questionManager.CheckFinishQuest(29);
                     break;
                 case 30:
                     numberGrapeSoda += value;
+                    questionManager.CheckFinishQuest(30);
                     break;
                 case 31:
                     numberPepperSoda += value;
+                    questionManager.CheckFinishQuest(31);
                     break;
                 case 32:
                     numberWatermelonSoda += value;
+                    questionManager.CheckFinishQuest(32);
                     break;
             }
         }
