@@ -14,7 +14,7 @@ public static class Scenes
 {
 	public static void Register()
 	{
-		Prefabs.Build();
+		Engine.BuildAssets(Prefabs.Build);
 		SceneManager.Register("ScenesMenu", Menu);
 		SceneManager.Register("ScenesLevel", Level);
 		SceneManager.Register("ScenesFarm", Farm);

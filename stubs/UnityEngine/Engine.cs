@@ -36,6 +36,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object, prefab, saved value and timer.</summary>
 		public static void Reset()
 		{
+			foreach (GameObject root in roots.ToArray()) DestroyNow(root);
 			roots.Clear();
 			prefabs.Clear();
 			destroys.Clear();
@@ -57,6 +58,14 @@ namespace UnityEngine
 			Application.systemLanguage = Application.SystemLanguageOfCulture();
 			Application.ForgetReachability();
 			Random.InitState(Environment.TickCount);
+		}
+
+		/// <summary>Runs the host's code that makes prefabs: like a scene being built, nothing wakes.</summary>
+		public static void BuildAssets(Action build)
+		{
+			Loading = true;
+			try { build(); }
+			finally { Loading = false; }
 		}
 
 		public static void RegisterPrefab(string name, GameObject prefab)

@@ -89,6 +89,7 @@ namespace UnityEngine
 			_transform = new Transform();
 			_transform.go = this;
 			components.Add(_transform);
+			awoken = !Engine.Loading;
 			Engine.AddRoot(this);
 		}
 
@@ -341,7 +342,7 @@ namespace UnityEngine
 		{
 			for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsNotSerialized)
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false))
 						yield return f;
 		}
 
