@@ -38,7 +38,12 @@ public abstract class GameTest : IDisposable
 	/// <summary>Puts the farmer (and where he walks to) on the stand point of the named object.</summary>
 	protected static void StandAt(string name)
 	{
-		Vector3 stand = Find(name).transform.GetChild(0).position;
+		StandAt(Find(name));
+	}
+
+	protected static void StandAt(GameObject target)
+	{
+		Vector3 stand = target.transform.GetChild(0).position;
 		FarmerController farmer = Get<FarmerController>();
 		farmer.transform.position = stand;
 		farmer.targetMove.transform.position = stand;
