@@ -106,13 +106,14 @@ public static class Player
 		finally { Engine.PointerOverUI = false; }
 	}
 
-	/// <summary>An object by name, or by path from a root ("Farm/Land/Land0"; a number picks a child by index).</summary>
+	/// <summary>An object by name, or by path from a root or a named object ("Farm/Land/Land0"; a number picks a child by index).</summary>
 	public static GameObject Find(string name)
 	{
 		string[] parts = name.Split('/');
 		List<GameObject> all = Engine.SceneObjects();
 		if (parts.Length == 1) return all.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object " + name);
-		Transform t = Engine.Roots().Where(g => g.name == parts[0]).Select(g => g.transform).FirstOrDefault();
+		GameObject first = Engine.Roots().FirstOrDefault(g => g.name == parts[0]) ?? all.FirstOrDefault(g => g.name == parts[0]);
+		Transform t = first != null ? first.transform : null;
 		for (int i = 1; i < parts.Length && t != null; i++)
 		{
 			Transform next = null;

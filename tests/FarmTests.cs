@@ -135,6 +135,28 @@ public class FarmTests : GameTest
 	}
 
 	[Fact]
+	public void AnOrderOfYesterdayThatTodayLacksIsTakenDown()
+	{
+		PlayerPrefs.SetInt("timeweekmanagerweek", 8);
+		PlayerPrefs.SetInt("timeweekmanagerday", 1);
+		Farm();
+		QuestionManager orders = Get<QuestionManager>();
+		StoreManager store = Get<StoreManager>();
+		Assert.True(orders.listQuest[18].activeSelf);
+		store.AddStore(1, orders.numberItemQ1);
+		store.AddStore(6, orders.numberItemQ11);
+		store.AddStore(18, orders.numberItemQ18);
+		Assert.True(orders.finishQuestDay);
+		Wait(0.7f);
+		Player.Press("QuestionManager.BtnOKPopupFinish");
+		Wait(1.5f);
+		Assert.Equal(2, Get<TimeWeekManager>().day);
+		Assert.False(orders.listQuest[18].activeSelf);
+		Assert.True(orders.listQuest[19].activeSelf);
+		Assert.False(orders.finishQuestDay);
+	}
+
+	[Fact]
 	public void AfterSaturdayTheRestDayNoticeShows()
 	{
 		PlayerPrefs.SetInt("timeweekmanagerday", 5);
