@@ -64,11 +64,8 @@ public class FarmPlayTests : GameTest
 	public void ASeedIsPlantedGrowsAndIsHarvestedUntilThePlantFails()
 	{
 		Farm();
-		GameObject land = Find("Land0");
+		GameObject land = SowPinkFlower();
 		PlantManager plant = land.transform.GetChild(1).GetComponent<PlantManager>();
-		StandAt(land);
-		Hold(1);
-		TapAndWait(land, 2.2f);
 		Assert.True(plant.gameObject.activeSelf);
 		Assert.True(land.GetComponent<LandManager>().cropping);
 		Assert.Equal(1, land.GetComponent<LandManager>().idPlantGrowing);
@@ -145,11 +142,8 @@ public class FarmPlayTests : GameTest
 	public void FailedPlantsAreHealedOrClearedAndUpgradesKeepTheTool()
 	{
 		Farm();
-		GameObject land = Find("Land0");
+		GameObject land = SowPinkFlower();
 		PlantManager plant = land.transform.GetChild(1).GetComponent<PlantManager>();
-		StandAt(land);
-		Hold(1);
-		TapAndWait(land, 2.2f);
 
 		plant.droughtLand = true;
 		Hold(10);
@@ -189,10 +183,8 @@ public class FarmPlayTests : GameTest
 	public void BeesFillTheHiveFromAGrownPlotAndItsHoneyCanBeTaken()
 	{
 		Farm();
-		GameObject land = Find("Land0");
-		StandAt(land);
-		Hold(1);
-		TapAndWait(land, 8.5f);
+		GameObject land = SowPinkFlower();
+		Wait(6.3f);
 		GameObject hive = Place(7, Find("Farm/Cattle"), -5, -4.5f);
 		HiveManager honey = hive.GetComponent<HiveManager>();
 		GameObject bee = hive.transform.GetChild(4).gameObject;

@@ -245,7 +245,7 @@ public class FarmTests : GameTest
 		Player.Press("PauseManager.BtnReplay");
 		Wait(1.15f);
 		Assert.NotSame(before, Get<FarmerController>());
-		Assert.False(PlayerPrefs.HasKey("storenumberCoin"));
+		Assert.Equal(-1, PlayerPrefs.GetInt("storenumberCoin", -1));
 		Player.Frame();
 		Assert.Equal(1000, Get<StoreManager>().numberCoin);
 	}
@@ -254,10 +254,7 @@ public class FarmTests : GameTest
 	public void SaveWritesEveryGroupCoinsDayShopAndUpgrades()
 	{
 		Farm();
-		StandAt("Land0");
-		Hold(1);
-		Player.Tap("Land0");
-		Wait(2.3f);
+		SowPinkFlower();
 		Place(6, Find("Farm/Cattle"), 3, -3);
 		Get<StoreManager>().AddCoin(5000);
 		Player.Press("ShopManager.UpdateCan");

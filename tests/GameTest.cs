@@ -49,6 +49,17 @@ public abstract class GameTest : IDisposable
 		farmer.targetMove.transform.position = stand;
 	}
 
+	/// <summary>Sows a pink flower on Land0, the farmer standing there with the seed.</summary>
+	protected static GameObject SowPinkFlower()
+	{
+		GameObject land = Find("Land0");
+		StandAt(land);
+		Hold(1);
+		Player.Tap("Land0");
+		Wait(2.2f);
+		return land;
+	}
+
 	/// <summary>Puts something in the farmer's hands, as a pick-up does.</summary>
 	protected static void Hold(int code)
 	{

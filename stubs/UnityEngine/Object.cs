@@ -177,7 +177,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
-		public string tag { get { return go.tag; } set { go.tag = value; } }
+		public string tag { get { return go.tag; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
@@ -200,11 +200,7 @@ namespace UnityEngine
 			set { localPosition = _parent == null ? value : value - _parent.position; }
 		}
 
-		public Transform parent
-		{
-			get { return _parent; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return _parent; } }
 
 		public int childCount { get { return children.Count; } }
 

@@ -215,7 +215,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue) { object v; return values.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { object v; return values.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void SetInt(string key, int value) { values[key] = value; dirty = true; }
 		public static void SetFloat(string key, float value) { values[key] = value; dirty = true; }
 		public static void DeleteAll() { values.Clear(); dirty = true; }
