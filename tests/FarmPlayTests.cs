@@ -201,7 +201,7 @@ public class FarmPlayTests : GameTest
 		TapAndWait(hive, 0.3f);
 		Assert.Equal(7, Farmer._idDoing);
 		Assert.Equal(0, honey.numberHoney);
-		Assert.False(honey.listHoney.Any(h => h.activeSelf));
+		Assert.DoesNotContain(honey.listHoney, h => h.activeSelf);
 	}
 
 	[Fact]
