@@ -214,7 +214,7 @@ namespace UnityEngine
 			_parent = p;
 			if (p != null) p.children.Add(this); else Engine.AddRoot(go);
 			position = world;
-			if (!was && go.activeInHierarchy && !Engine.Loading) Engine.Activate(go);
+			if (!was && go.activeInHierarchy) Engine.Activate(go);
 			if (was && !go.activeInHierarchy) Engine.Deactivate(go);
 		}
 	}
@@ -312,7 +312,7 @@ namespace UnityEngine
 			copy.active = source.active;
 			map[source] = copy;
 			map[source.transform] = copy.transform;
-			if (parent != null) { Engine.RemoveRoot(copy); parent.children.Add(copy.transform); SetParentField(copy.transform, parent); }
+			if (parent != null) copy.transform.SetParent(parent);
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localScale = source.transform.localScale;
 			copy.transform.localEulerAngles = source.transform.localEulerAngles;
@@ -327,11 +327,6 @@ namespace UnityEngine
 			foreach (Transform child in source.transform.children)
 				CopyTree(child.gameObject, copy.transform, map);
 			return copy;
-		}
-
-		static void SetParentField(Transform t, Transform parent)
-		{
-			typeof(Transform).GetField("_parent", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(t, parent);
 		}
 
 		internal static IEnumerable<FieldInfo> SerializedFields(Type type)
