@@ -19,7 +19,7 @@ public static class Player
 	static Dictionary<GameObject, bool> actives = new Dictionary<GameObject, bool>();
 	static Dictionary<AudioSource, int> plays = new Dictionary<AudioSource, int>();
 	static Dictionary<Text, string> texts = new Dictionary<Text, string>();
-	static string scene;
+	static GameObject sceneRoot;
 	static int logged;
 
 	/// <summary>Starts the game in ScenesMenu with PlayerPrefs kept in the named file (null: in memory).</summary>
@@ -80,14 +80,15 @@ public static class Player
 	/// <summary>
 	/// Presses on the object, moves the pointer to x, y over half a second and releases. A placed
 	/// object follows the pointer (the camera asset's picking); a shop button gets DragX each frame
-	/// (its event trigger).
+	/// (its event trigger); a slider's handle follows the pointer.
 	/// </summary>
 	public static void Drag(string name, float x, float y)
 	{
 		GameObject go = Find(name);
 		ItemShopController shopButton = go.GetComponent<ItemShopController>();
+		SliderTrack slider = go.GetComponent<SliderTrack>();
 		Vector3 start = go.transform.position, end = new Vector3(x, y, 0);
-		Engine.PointerOverUI = shopButton != null;
+		Engine.PointerOverUI = shopButton != null || slider != null;
 		try
 		{
 			Engine.Pointer = start;
@@ -98,6 +99,7 @@ public static class Player
 				Engine.Pointer = Vector3.Lerp(start, end, i / 25f);
 				if (go.GetComponent<MoveObj>() != null) go.transform.position = Engine.Pointer;
 				if (shopButton != null && go.activeInHierarchy) shopButton.DragX();
+				if (slider != null && go.activeInHierarchy) slider.DragTo(Engine.Pointer.x);
 				Frame();
 			}
 			Engine.Release();
@@ -138,12 +140,12 @@ public static class Player
 
 	public static T Get<T>() where T : Component { return (T)Component(typeof(T).Name); }
 
-	/// <summary>Notes scene loads, and takes a new baseline of the new scene's objects.</summary>
+	/// <summary>Notes scene loads (each load destroys the scene's first object, also when it loads the same scene), and takes a new baseline of the new scene's objects.</summary>
 	static void Watch()
 	{
-		if (Engine.SceneName == scene) return;
-		scene = Engine.SceneName;
-		events.Add("scene: " + scene);
+		if (sceneRoot != null) return;
+		sceneRoot = Engine.Roots().FirstOrDefault();
+		events.Add("scene: " + Engine.SceneName);
 		List<GameObject> all = Engine.SceneObjects();
 		actives = all.ToDictionary(g => g, g => g.activeSelf);
 		plays = all.SelectMany(g => g.GetComponents<AudioSource>()).ToDictionary(a => a, a => a.playCount);
@@ -195,6 +197,7 @@ public static class Player
 		if (sr != null) lines.Add("  sprite " + Value(sr.sprite) + ", colour " + sr.color + ", order " + sr.sortingOrder);
 		Animator anim = go.GetComponent<Animator>();
 		if (anim != null) lines.Add("  animator " + (anim.enabled ? "on" : "off") + ", last trigger " + Value(anim.lastTrigger));
+		foreach (AudioSource a in go.GetComponents<AudioSource>()) lines.Add("  audio volume " + Value(a.volume) + ", clip " + Value(a.clip));
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 		{
 			List<string> fields = new List<string>();

@@ -6,9 +6,9 @@ using UnityEngine.UI;
 using static Make;
 
 /// <summary>
-/// The three scenes, built in code with exactly what the scripts read (the engine's part; see
-/// ../shared/scenes.md). Objects are made in the order their Start must run: the save is loaded
-/// before the clock and the labels read it.
+/// The three scenes, built in code with exactly what the scripts read (the engine's part).
+/// Objects are made in the order their Start must run: the save is loaded before the clock and
+/// the labels read it.
 /// </summary>
 public static class Scenes
 {
@@ -37,8 +37,8 @@ public static class Scenes
 		sc._listSound = new AudioClip[20];
 		for (int i = 0; i < 20; i++) sc._listSound[i] = new AudioClip(i.ToString());
 		GameObject holder = sliders ?? sound;
-		sc.sliderMusic = Add<Slider>(Obj("SliderMusic", holder));
-		sc.sliderSound = Add<Slider>(Obj("SliderSound", holder));
+		sc.sliderMusic = Slider("SliderMusic", holder, 1, sc.SliderMusic);
+		sc.sliderSound = Slider("SliderSound", holder, -1, sc.SliderSound);
 		return sc;
 	}
 
@@ -85,7 +85,9 @@ public static class Scenes
 		lgm.posBtnPlay = Obj("PosBtnPlay", ui, 3, -4).transform;
 		lgm.posBtnBack = Obj("PosBtnBack", ui, -3, -4).transform;
 		lgm.shadowGame = WithAnimator(Obj("ShadowGame", ui, 0, 0, false), true);
-		lgm.ring = Obj("Ring", ui, 0, 0, false);
+		// LoadData puts the ring 21 units left of the saved week's local x: its parent stands 21
+		// units right of the weeks' dialog, so the ring lands on the week.
+		lgm.ring = Obj("Ring", Obj("RingPlace", ui, 21, 0), 0, 0, false);
 		lgm.dialogWeek = Obj("DialogWeek", ui);
 		lgm.dialogWeek.transform.localScale = Vector3.zero;
 		lgm.farmer = Obj("Farmer", ui, -20, -2);
@@ -185,12 +187,12 @@ public static class Scenes
 		Obj("Part0", popupGameOver);
 		Obj("Part1", popupGameOver);
 		Image("Customer", popupGameOver);
-		GameObject popupSunday = Popup("PopupSunday", ui);
+		GameObject popupSunday = Popup("PopupSunday", ui, true);
 		Obj("Part0", popupSunday);
 		Image("Notice", popupSunday);
-		GameObject popupFinishWeek = Popup("PopupFinishWeek", ui);
+		GameObject popupFinishWeek = Popup("PopupFinishWeek", ui, true);
 		GameObject popupPause = Popup("PopupPause", ui);
-		GameObject popupNotMoney = Popup("PopupNotMoney", ui);
+		GameObject popupNotMoney = Popup("PopupNotMoney", ui, true);
 		GameObject popupQuestion = Obj("PopupQuestionDay", ui, -14, 0, false);
 		Transform posQD0 = Obj("PosQD0", ui, -14, 0).transform;
 		Transform posQD1 = Obj("PosQD1", ui, -6, 0).transform;

@@ -425,6 +425,7 @@ public class FarmPlayTests : GameTest
 		Assert.True(Get<CoinManager>().animCoinBar.enabled);
 		FarmManager farm = Get<FarmManager>();
 		Assert.True(farm.popupNotMoney.activeSelf);
+		Assert.Equal(Get<QuestionManager>().posCam.position, farm.popupNotMoney.transform.position);
 		Player.Press("FarmManager.dialogNotMoneyBtnOK");
 		Assert.Equal(1050, store.numberCoin);
 		Assert.Contains("ad: rewarded video would show", Engine.Log);

@@ -191,6 +191,7 @@ public class FarmTests : GameTest
 		Player.Press("QuestionManager.BtnOKPopupFinish");
 		Wait(1f);
 		Assert.True(orders.popupFinishWeek.activeSelf);
+		Assert.Equal(orders.posCam.position, orders.popupFinishWeek.transform.position);
 		Assert.Equal("900$", orders.txtPopupFinishWeekOften[2].text);
 		Assert.Equal(6, Get<TimeWeekManager>().day);
 		Player.Press("QuestionManager.BtnOKPopupFinishWeek");

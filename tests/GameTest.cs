@@ -19,7 +19,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
-		Assert.Empty(Engine.Errors);
+		Assert.DoesNotContain(Engine.Log, line => line.StartsWith("Exception in "));
 	}
 
 	protected static GameObject Find(string name) { return Player.Find(name); }

@@ -20,7 +20,7 @@ public class LevelTests : GameTest
 		Assert.Equal("Customer2", level.listWeek[2].transform.GetChild(2).GetComponent<Image>().sprite.name);
 		Assert.Null(level.listWeek[3].transform.GetChild(2).GetComponent<Image>().sprite);
 		Assert.True(level.ring.activeSelf);
-		Assert.Equal(level.listWeek[2].transform.localPosition.x - 21, level.ring.transform.localPosition.x);
+		Assert.Equal(level.listWeek[2].transform.position, level.ring.transform.position);
 		Assert.Equal(Vector3.one, level.dialogWeek.transform.localScale);
 		Assert.Equal(level.posFarmer.position, level.farmer.transform.position);
 		Assert.Equal(level.posBtnPlay.position, level.btnPlay.transform.position);

@@ -161,11 +161,11 @@ public class MenuTests : GameTest
 		Player.Press("SoundController.BtnMusic");
 		Assert.Equal(1f, sound._speaker1.volume);
 
-		sound.sliderMusic.value = 0.4f;
-		Player.Press("SoundController.SliderMusic");
+		Player.Press("MenuManager.BtnSetting");
+		Player.Drag("SliderMusic", sound.sliderMusic.transform.position.x - SliderTrack.Width / 2, 1);
+		Assert.Equal(0f, sound._speaker1.volume);
 		sound.sliderSound.value = 0.7f;
 		Player.Press("SoundController.SliderSound");
-		Assert.Equal(0.4f, sound._speaker1.volume);
 		Assert.Equal(0.7f, sound._speaker2.volume);
 		Assert.Equal(0.7f, sound.numberSound);
 	}

@@ -31,7 +31,6 @@ namespace UnityEngine
 		public static bool PointerOverUI { get; set; }
 		/// <summary>Debug.Log lines and exceptions thrown by scripts, in order.</summary>
 		public static readonly List<string> Log = new List<string>();
-		public static readonly List<string> Errors = new List<string>();
 
 		/// <summary>Forgets every object, prefab, saved value and timer.</summary>
 		public static void Reset()
@@ -41,7 +40,6 @@ namespace UnityEngine
 			prefabs.Clear();
 			destroys.Clear();
 			Log.Clear();
-			Errors.Clear();
 			pendingScene = null;
 			SceneName = null;
 			pressed = null;
@@ -290,9 +288,7 @@ namespace UnityEngine
 			catch (Exception e)
 			{
 				Exception inner = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
-				string line = "Exception in " + target.GetType().Name + " on " + target.name + ": " + inner;
-				Errors.Add(line);
-				Log.Add(line);
+				Log.Add("Exception in " + target.GetType().Name + " on " + target.name + ": " + inner);
 			}
 		}
 	}

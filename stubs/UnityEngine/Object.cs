@@ -181,7 +181,6 @@ namespace UnityEngine
 		public override string name { get { return go.name; } set { go.name = value; } }
 
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 	}
 
 	/// <summary>Position only: world = parent's world + local; rotation and scale are not applied.</summary>
