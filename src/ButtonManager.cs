@@ -41,6 +41,7 @@ public class ButtonManager : MonoBehaviour {
                 // 0 is used here as the idle action id.
                 farmController._idDoing = 0;
                 farmController._doing = false;
+                farmController.AnimDoingController();
                 btnShovel.transform.GetChild(0).gameObject.SetActive(false);
                 checkShovel = false;
             }

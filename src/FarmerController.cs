@@ -557,8 +557,8 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	/// <summary>
 	/// Walks-then-picks-up helper. It waits the estimated travel time, distance / 1.65 s (a 3.3
-	/// unit trip waits 2 s), and acts only if the farmer has actually reached obj. A click
-	/// elsewhere in between moves targetMove and cancels the pickup.
+	/// unit trip waits 2 s), and acts only if the farmer has actually reached obj. A tap that
+	/// starts another walk in between moves targetMove and cancels the pickup.
 	/// </summary>
 	IEnumerator delayCheckDoing(int _id, GameObject obj){
 		targetMove.transform.position = obj.transform.position;
@@ -1182,6 +1182,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(100);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1192,6 +1195,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(110);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1202,6 +1208,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(130);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1212,6 +1221,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(120);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1222,6 +1234,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(140);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1232,6 +1247,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(150);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1242,6 +1260,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(160);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;
@@ -1252,6 +1273,9 @@ public class FarmerController : Singleton<FarmerController> {
 						storeManager.AddCoin(170);
 					}
 					StartCoroutine(delayEffectStore(_objx));
+					for(int i = 0; i < 5; i++){
+						listDoing[i].SetActive(false);
+					}
 					objAnimator.SetTrigger("Idle");
 					_idDoing = 0;
 					_doing = false;

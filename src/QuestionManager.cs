@@ -240,11 +240,12 @@ public class QuestionManager : Singleton<QuestionManager> {
 		if(timeWeekManager.day != 6)
 		{
 			storeManager.AddCoin(oftenMoney + (int)PlayerPrefs.GetFloat("time" + timeWeekManager.day +"finish",50f));
-			// Per-day earnings and the running coin total are saved for the weekly summary. The
-			// total is read after AddCoin, so it already includes today's pay.
+			// Per-day earnings are saved for the weekly summary.
 			PlayerPrefs.SetInt("coinday" + timeWeekManager.day, oftenMoney + (int)PlayerPrefs.GetFloat("time" + timeWeekManager.day +"finish",50f));
-			PlayerPrefs.SetInt("cointotal" + timeWeekManager.day, storeManager.numberCoin);
 		}
+		// The running coin total is saved for the weekly summary, on the rest day too. It is read
+		// after AddCoin, so it already includes today's pay.
+		PlayerPrefs.SetInt("cointotal" + timeWeekManager.day, storeManager.numberCoin);
 		if(timeWeekManager.day == 6)
 		{
 			StartCoroutine(delayShowFinishWeek());
@@ -2278,9 +2279,9 @@ public class QuestionManager : Singleton<QuestionManager> {
 			if(i==6)
 			{
 				txtPopupFinishWeekTime[i].text = string.Empty + PlayerPrefs.GetFloat("time" + i + "finish",50f) + "s";
-				// The rest-day row shows the day-6 coin total minus the day-5 total. When neither
-				// is stored, that is 50 - 50 = 0.
-				txtPopupFinishWeekOften[i].text = string.Empty + (PlayerPrefs.GetInt("cointotal" + i, 50) - PlayerPrefs.GetInt("cointotal" + (i-1), 50)) + "s";
+				// The rest-day row shows the day-6 coin total minus the day-5 total: the rest day's
+				// takings. When neither is stored, that is 50 - 50 = 0.
+				txtPopupFinishWeekOften[i].text = string.Empty + (PlayerPrefs.GetInt("cointotal" + i, 50) - PlayerPrefs.GetInt("cointotal" + (i-1), 50)) + "$";
 			}
 			else
 			{

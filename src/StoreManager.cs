@@ -207,9 +207,6 @@ public class StoreManager : Singleton<StoreManager>
         }
         else
         {
-            // Quest indices for 5-13 differ from i (milk 10, honey 11, egg 13, wool 12, carrot
-            // 5 ... rose 9), as in the upgraded branch; changing either table changes which quest
-            // a delivery counts toward.
             switch (i)
             {
                 case 0:

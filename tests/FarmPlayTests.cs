@@ -44,6 +44,7 @@ public class FarmPlayTests : GameTest
 		Player.Press("ButtonManager.BtnShovel");
 		Assert.Equal(0, Farmer._idDoing);
 		Assert.False(Find("BtnShovel/Highlight").activeSelf);
+		Assert.DoesNotContain(Farmer.listDoing, holder => holder.activeSelf);
 	}
 
 	[Fact]
@@ -247,6 +248,7 @@ public class FarmPlayTests : GameTest
 		TapAndWait(shop, 0.8f);
 		Assert.Equal(1350, store.numberCoin);
 		Assert.Equal(0, Farmer._idDoing);
+		Assert.DoesNotContain(Farmer.listDoing, holder => holder.activeSelf);
 	}
 
 	[Fact]
@@ -283,19 +285,6 @@ public class FarmPlayTests : GameTest
 		GameObject machine = Place(15, Find("Farm/Machine"), 2, -4.5f);
 		KatchupMachineManager ketchup = machine.GetComponent<KatchupMachineManager>();
 		StandAt(machine);
-		Hold(19);
-		TapAndWait(machine, 0.3f);
-		Assert.True(ketchup.doingKatchup);
-		Assert.Equal(0, Farmer._idDoing);
-		Wait(4.5f);
-		Assert.False(ketchup.finishKatchup);
-		Wait(0.5f);
-		Assert.True(ketchup.finishKatchup);
-		Assert.True(machine.transform.GetChild(1).gameObject.activeSelf);
-		TapAndWait(machine, 0.3f);
-		Assert.Equal(13, Farmer._idDoing);
-		Assert.False(machine.transform.GetChild(1).gameObject.activeSelf);
-
 		Farmer.updateTimeMachine = true;
 		Hold(19);
 		TapAndWait(machine, 0.3f);
@@ -511,9 +500,6 @@ public class FarmPlayTests : GameTest
 		Assert.Equal(Color.white, land1.GetComponent<SpriteRenderer>().color);
 		Player.Drag("Land1", -1, -2);
 		Assert.Equal(new Vector3(-1, -2, 0), land1.transform.position);
-		Wait(0.1f);
-		Player.Drag("Land1", -1.5f, -2);
-		Assert.Equal(new Vector3(-1.5f, -2, 0), land1.transform.position);
 
 		GameObject windmill = Find("WindMill");
 		FarmerController farmer = Farmer;

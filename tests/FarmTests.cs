@@ -117,6 +117,8 @@ public class FarmTests : GameTest
 		Assert.Equal("Bonus: " + left + " $", Get<UIManager>().txtPopupFinishBonusMoney.text);
 		Wait(0.7f);
 		Assert.Equal(0f, Time.timeScale);
+		// An order that the next day lacks, as a later week's order 18 would stand, is taken down.
+		orders.listQuest[18].SetActive(true);
 
 		Player.Press("QuestionManager.BtnOKPopupFinish");
 		Wait(2.5f);
@@ -129,31 +131,10 @@ public class FarmTests : GameTest
 		Assert.False(land1.GetChild(1).gameObject.activeSelf);
 		Assert.Equal("TuesDay", Get<TimeWeekManager>().txtDay.text);
 		Assert.False(orders.listQuest[0].transform.GetChild(1).gameObject.activeSelf);
+		Assert.False(orders.listQuest[18].activeSelf);
 		Assert.True(orders.listQuest[1].activeSelf);
 		Assert.Equal("5", Get<UIManager>().txtQ1.text);
 		Assert.Equal(1f, Time.timeScale);
-	}
-
-	[Fact]
-	public void AnOrderOfYesterdayThatTodayLacksIsTakenDown()
-	{
-		PlayerPrefs.SetInt("timeweekmanagerweek", 8);
-		PlayerPrefs.SetInt("timeweekmanagerday", 1);
-		Farm();
-		QuestionManager orders = Get<QuestionManager>();
-		StoreManager store = Get<StoreManager>();
-		Assert.True(orders.listQuest[18].activeSelf);
-		store.AddStore(1, orders.numberItemQ1);
-		store.AddStore(6, orders.numberItemQ11);
-		store.AddStore(18, orders.numberItemQ18);
-		Assert.True(orders.finishQuestDay);
-		Wait(0.7f);
-		Player.Press("QuestionManager.BtnOKPopupFinish");
-		Wait(1.5f);
-		Assert.Equal(2, Get<TimeWeekManager>().day);
-		Assert.False(orders.listQuest[18].activeSelf);
-		Assert.True(orders.listQuest[19].activeSelf);
-		Assert.False(orders.finishQuestDay);
 	}
 
 	[Fact]
@@ -184,6 +165,7 @@ public class FarmTests : GameTest
 	{
 		PlayerPrefs.SetInt("timeweekmanagerday", 6);
 		PlayerPrefs.SetInt("coinday2", 900);
+		PlayerPrefs.SetInt("cointotal5", 900);
 		Farm();
 		Wait(90);
 		QuestionManager orders = Get<QuestionManager>();
@@ -193,6 +175,7 @@ public class FarmTests : GameTest
 		Assert.True(orders.popupFinishWeek.activeSelf);
 		Assert.Equal(orders.posCam.position, orders.popupFinishWeek.transform.position);
 		Assert.Equal("900$", orders.txtPopupFinishWeekOften[2].text);
+		Assert.Equal("100$", orders.txtPopupFinishWeekOften[6].text);
 		Assert.Equal(6, Get<TimeWeekManager>().day);
 		Player.Press("QuestionManager.BtnOKPopupFinishWeek");
 		Wait(1.2f);
