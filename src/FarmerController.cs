@@ -388,8 +388,9 @@ public class FarmerController : Singleton<FarmerController> {
 				StartCoroutine(delayCheckDoing(17, _raycastHit.collider.gameObject.transform.GetChild(0).gameObject));
 			}
 
-			// Only one land coroutine runs at a time. The previous one is stopped and checkDouble
-			// cleared, since a stopped coroutine would never reach its own checkDouble reset.
+			// Only one land coroutine runs at a time. The previous one is stopped, and checkDouble
+			// and its plot's harvest effect cleared, since a stopped coroutine would never reach
+			// its own resets.
 			if(_raycastHit.collider.tag == "land" && !_raycastHit.collider.gameObject.GetComponent<Animator>().enabled
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
@@ -401,6 +402,7 @@ public class FarmerController : Singleton<FarmerController> {
 				if(demcaigi != null){
 					checkDouble = false;
 					StopCoroutine(demcaigi);
+					landManager.transform.GetChild(21).gameObject.SetActive(false);
 				}
 				demcaigi = StartCoroutine(delayCheckLand(_raycastHit.collider.gameObject, _raycastHit.collider.gameObject.transform.GetChild(0).gameObject));
 			}
@@ -474,7 +476,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 20 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -485,7 +487,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 20 && _idDoing != 21 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 39
 				&& _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -496,7 +498,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 21 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -507,7 +509,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 20 && _idDoing != 21 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -518,7 +520,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 19 && _idDoing != 20 && _idDoing != 21 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -529,7 +531,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 20 && _idDoing != 22
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -539,7 +541,7 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 6 && _idDoing != 7 && _idDoing != 8 && _idDoing != 9
 				&& _idDoing != 13 && _idDoing != 14 && _idDoing != 15 && _idDoing != 16
 				&& _idDoing != 18 && _idDoing != 19 && _idDoing != 20 && _idDoing != 21
-				&& _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
+				&& _idDoing != 29 && _idDoing != 30 && _idDoing != 31 && _idDoing != 32 && _idDoing != 33
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
@@ -1530,8 +1532,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
 				}
-				// Unlike the weekday handler, this leaves _working untouched and does not refresh
-				// the hand sprite for goods that empty the hand.
+				// Unlike the weekday handler, this leaves _working untouched.
 				yield return new WaitForSeconds(0.5f);
 				checkDouble = false;
 			}
@@ -1791,7 +1792,8 @@ public class FarmerController : Singleton<FarmerController> {
 	}
 	/// <summary>
 	/// The water machine makes three sodas from ingredients 31, 38 and 43, which select slots 0, 1
-	/// and 2. When several are finished, only the first in this order is collected per visit.
+	/// and 2. When several are finished, only the first in this order is collected per visit, and
+	/// none while one of the ingredients is held.
 	/// </summary>
 	IEnumerator delayCheckWaterMachine(GameObject obj, GameObject _obj){
 		targetMove.transform.position = _obj.transform.position;
@@ -1816,15 +1818,15 @@ public class FarmerController : Singleton<FarmerController> {
 				}
 			} else {
 				// Thu hoach grape
-				if(obj.GetComponent<WaterMachine>().finishGrapeSoda && _idDoing != 31){
+				if(obj.GetComponent<WaterMachine>().finishGrapeSoda && _idDoing != 31 && _idDoing != 38 && _idDoing != 43){
 					soundController.Sound3(13);
 					StartCoroutine(delayCheckDoing(56, _obj));
 					obj.GetComponent<WaterMachine>().HarvestSoda(0);
-				} else if(obj.GetComponent<WaterMachine>().finishPepperSoda && _idDoing != 38){ // Thu hoach pepper
+				} else if(obj.GetComponent<WaterMachine>().finishPepperSoda && _idDoing != 31 && _idDoing != 38 && _idDoing != 43){ // Thu hoach pepper
 					soundController.Sound3(13);
 					StartCoroutine(delayCheckDoing(57, _obj));
 					obj.GetComponent<WaterMachine>().HarvestSoda(1);
-				} else if(obj.GetComponent<WaterMachine>().finishWatermelonSoda && _idDoing != 43){ // Thu hoach watermelon
+				} else if(obj.GetComponent<WaterMachine>().finishWatermelonSoda && _idDoing != 31 && _idDoing != 38 && _idDoing != 43){ // Thu hoach watermelon
 					soundController.Sound3(13);
 					StartCoroutine(delayCheckDoing(58, _obj));
 					obj.GetComponent<WaterMachine>().HarvestSoda(2);

@@ -751,8 +751,7 @@ public class ItemFakeController : MonoBehaviour {
 
 					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					// This seed id is parented under Machine, not SeedBag.
-					a.transform.SetParent (farmManager.Machine.transform);
+					a.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 

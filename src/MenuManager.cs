@@ -203,7 +203,7 @@ public class MenuManager : MonoBehaviour
 	IEnumerator delayPopupSettingOut()											//Tạo ra một coroutine
 	{															
 		Instantiate (eff, posBtnSettingOk.position, Quaternion.identity);		//Đoạn lệnh tạo ra hiệu ứng particle tại vị trí posBtnSettingOk
-		popupExit.SetActive(true);												//popupExit sẽ được mở
+		popupSetting.SetActive(true);											//popupSetting sẽ được mở
 		shadow.SetActive(true);													//shadow sẽ được mở
 		//tạo ra dịch chuyển kích cỡ của popupSetting.gameObject trong vòng 0.3 giây với kiểu easy suôn sẽ, sẽ từ vị trí hiện tại sẽ trở về posBtnSetting.position
 		iTween.MoveTo(popupSetting.gameObject, iTween.Hash ("position",posBtnSetting.position,"time",0.3f,"easetype", iTween.EaseType.linear));

@@ -100,8 +100,11 @@ public class PauseManager : Singleton<PauseManager>
 	//Button Resume
 	public void BtnResume()							//Tạo ra một button gọi là BtnResume
 	{
-		soundController.Sound2(1);					//Gọi Sound2 trong SoundController và chỉ định âm thanh là 1
-		StartCoroutine(delayBtnResume());			//Bắt đầu chạy coroutine có tên là delayBtnResume
+		if(checkClick == false)						//Nếu checkClick là false
+		{
+			soundController.Sound2(1);					//Gọi Sound2 trong SoundController và chỉ định âm thanh là 1
+			StartCoroutine(delayBtnResume());			//Bắt đầu chạy coroutine có tên là delayBtnResume
+		}
 	}
 
 	IEnumerator delayBtnResume()									//Tạo ra một coroutine

@@ -192,10 +192,10 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 float posY = PlayerPrefs.GetFloat("house" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("house" + i + "posZ");
                 // The saved id indexes NewObj directly, so idObj values must stay valid indices
-                // into that array. The position is passed before parenting, so it is taken as a
-                // world position, not the saved localPosition.
+                // into that array. The saved localPosition is set again after parenting.
                 GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
                 temp.transform.SetParent(house.transform);
+                temp.transform.localPosition = new Vector3(posX, posY, posZ);
             }
         }
         // The windmill is restored only when at least one house was saved, using that count as the
@@ -254,6 +254,7 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 float posZ = PlayerPrefs.GetFloat("machine" + i + "posZ");
                 GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
                 temp.transform.SetParent(machine.transform);
+                temp.transform.localPosition = new Vector3(posX, posY, posZ);
             }
         }
     }
@@ -272,6 +273,7 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 float posZ = PlayerPrefs.GetFloat("cattle" + i + "posZ");
                 GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
                 temp.transform.SetParent(cattle.transform);
+                temp.transform.localPosition = new Vector3(posX, posY, posZ);
             }
         }
     }
@@ -290,6 +292,7 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 float posZ = PlayerPrefs.GetFloat("seedbag" + i + "posZ");
                 GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
                 temp.transform.SetParent(seedbag.transform);
+                temp.transform.localPosition = new Vector3(posX, posY, posZ);
             }
         }
     }

@@ -119,11 +119,11 @@ public class WaterMachine : Singleton<WaterMachine>
                         break;
                     case 1:
                         finishPepperSoda = false;
-                        transform.GetChild(1).gameObject.SetActive(false);
+                        transform.GetChild(5).gameObject.SetActive(false);
                         break;
                     case 2:
                         finishWatermelonSoda = false;
-                        transform.GetChild(1).gameObject.SetActive(false);
+                        transform.GetChild(6).gameObject.SetActive(false);
                         break;
                 }
                 

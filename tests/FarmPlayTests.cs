@@ -313,6 +313,9 @@ public class FarmPlayTests : GameTest
 		{
 			Hold(ingredient);
 			TapAndWait(machine, 5.3f);
+			Hold(29);
+			TapAndWait(machine, 0.3f);
+			Assert.Equal(29, Farmer._idDoing);
 			Hold(0);
 			TapAndWait(machine, 0.3f);
 			Assert.Equal(product, Farmer._idDoing);
@@ -327,6 +330,22 @@ public class FarmPlayTests : GameTest
 		Assert.False(notice.activeSelf);
 		Assert.False((bool)Make.Get(manager, "errorMachine"));
 		Assert.Equal(0, (int)Make.Get(manager, "timesHarvest"));
+		Assert.Equal(0, Farmer._idDoing);
+	}
+
+	[Fact]
+	public void TheSodaMachineKeepsAReadySodaWhileAnotherIngredientGoesIn()
+	{
+		Farm();
+		GameObject machine = Place(36, Find("Farm/Machine"), 2, -4.5f);
+		WaterMachine soda = machine.GetComponent<WaterMachine>();
+		StandAt(machine);
+		Hold(31);
+		TapAndWait(machine, 5.3f);
+		Hold(43);
+		TapAndWait(machine, 0.3f);
+		Assert.True(soda.finishGrapeSoda);
+		Assert.True(soda.doingSoda);
 		Assert.Equal(0, Farmer._idDoing);
 	}
 
@@ -346,6 +365,10 @@ public class FarmPlayTests : GameTest
 		Wait(5);
 		Assert.False(pen.transform.GetChild(1).GetChild(0).gameObject.activeSelf);
 		Assert.True(pen.transform.GetChild(3).gameObject.activeSelf);
+		Hold(29);
+		TapAndWait(pen, 0.3f);
+		Assert.Equal(29, Farmer._idDoing);
+		Hold(0);
 		TapAndWait(pen, 0.3f);
 		Assert.Equal(product, Farmer._idDoing);
 		Assert.False(pen.transform.GetChild(3).gameObject.activeSelf);
@@ -448,7 +471,7 @@ public class FarmPlayTests : GameTest
 		ItemFakeController item = fake.GetComponent<ItemFakeController>();
 		for (int id = 0; id < prices.Length; id++)
 		{
-			string group = id < groups.Length ? groups[id] : id <= 32 ? "SeedBag" : "Machine";
+			string group = id < groups.Length ? groups[id] : id <= 33 ? "SeedBag" : "Machine";
 			int count = Find("Farm/" + group).transform.childCount;
 			store.numberCoin = 20000;
 			item.SetID(id);

@@ -33,6 +33,7 @@ public class FarmTests : GameTest
 		PlayerPrefs.SetInt("ShopShadown11enable", 2);
 		PlayerPrefs.SetInt("farmerupdateCan", 1);
 		Player.Load("ScenesFarm");
+		Find("Farm/Cattle").transform.position = new Vector3(0, 1, 0);
 		Player.Frame();
 		GameObject shadowGame = Find("Canvas/ShadowGame");
 		Assert.True(shadowGame.activeSelf);
@@ -48,7 +49,7 @@ public class FarmTests : GameTest
 		Assert.False(Find("Farm/Land/Land1/PinkFlower").activeSelf);
 		Transform cowshed = Find("Farm/Cattle").transform.GetChild(0);
 		Assert.NotNull(cowshed.GetComponent<CowshedManager>());
-		Assert.Equal(new Vector3(3, -3, 0), cowshed.position);
+		Assert.Equal(new Vector3(3, -2, 0), cowshed.position);
 		Assert.Equal(2500, Get<StoreManager>().numberCoin);
 		Assert.Equal("2500 $", Get<UIManager>().txtCoin.text);
 		Assert.Equal(2, Get<TimeWeekManager>().day);
@@ -200,7 +201,9 @@ public class FarmTests : GameTest
 		TimeWeekManager clock = Get<TimeWeekManager>();
 		PauseManager pause = Get<PauseManager>();
 		Player.Press("PauseManager.BtnPause");
-		Wait(0.6f);
+		Wait(0.2f);
+		Player.Press("PauseManager.BtnResume");
+		Wait(0.4f);
 		Assert.True(pause.popupPause.activeSelf);
 		Assert.Equal(0f, Time.timeScale);
 		Assert.True(Get<FarmerController>()._working);

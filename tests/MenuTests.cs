@@ -103,6 +103,7 @@ public class MenuTests : GameTest
 		Assert.Equal(-1f, PlayerPrefs.GetFloat("numberSound", -1f));
 		Wait(0.2f);
 		Assert.False(menu.popupSetting.activeSelf);
+		Assert.False(menu.popupExit.activeSelf);
 		Assert.Equal(0.5f, PlayerPrefs.GetFloat("numberSound"));
 		Assert.Equal(1f, PlayerPrefs.GetFloat("numberMusic"));
 
