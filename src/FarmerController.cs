@@ -24,8 +24,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// Handle of the running delayCheckLand coroutine, kept so a new land click can stop the
 	/// previous one before starting its own.
 	/// </summary>
-	private Coroutine demcaigi;
-	private string stringLandName;
+	private Coroutine checkLandCoroutine;
 	public bool _doing;
 	public int _idDoing;
 	public bool _working;
@@ -399,12 +398,12 @@ public class FarmerController : Singleton<FarmerController> {
 				&& _idDoing != 34 && _idDoing != 35 && _idDoing != 36 && _idDoing != 37 && _idDoing != 38
 				&& _idDoing != 39 && _idDoing != 40 && _idDoing != 41 && _idDoing != 42 && _idDoing != 43
 				&& _idDoing != 54 && _idDoing != 55 && _idDoing != 56 && _idDoing != 57 && _idDoing != 58){
-				if(demcaigi != null){
+				if(checkLandCoroutine != null){
 					checkDouble = false;
-					StopCoroutine(demcaigi);
+					StopCoroutine(checkLandCoroutine);
 					landManager.transform.GetChild(21).gameObject.SetActive(false);
 				}
-				demcaigi = StartCoroutine(delayCheckLand(_raycastHit.collider.gameObject, _raycastHit.collider.gameObject.transform.GetChild(0).gameObject));
+				checkLandCoroutine = StartCoroutine(delayCheckLand(_raycastHit.collider.gameObject, _raycastHit.collider.gameObject.transform.GetChild(0).gameObject));
 			}
 			// Store clicks only act while holding a sellable good. On Sunday (day 6) goods are
 			// sold for coins and the sell effect is child 2; on other days they go to stock and
@@ -2017,8 +2016,8 @@ public class FarmerController : Singleton<FarmerController> {
 	/// frame does not restart animations.
 	/// </summary>
 	public void AnimMoveController(GameObject _targetMove, float _radius){
-		float xx = _targetMove.transform.position.x - this.gameObject.transform.position.x;
-		float yy = _targetMove.transform.position.y - this.gameObject.transform.position.y;
+		float dx = _targetMove.transform.position.x - this.gameObject.transform.position.x;
+		float dy = _targetMove.transform.position.y - this.gameObject.transform.position.y;
 		// Exact Vector3 equality. Standing is detected only once the mover has placed the farmer
 		// exactly on the target.
 		if(_targetMove.transform.position == this.gameObject.transform.position){
@@ -2037,8 +2036,8 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimDoingController();
 				}
 			}
-		} else if(xx <= -_radius){ // duoi bien sang phai
-			if(yy >= _radius){ // phai tren
+		} else if(dx <= -_radius){ // duoi bien sang phai
+			if(dy >= _radius){ // phai tren
 				if(_idMove != 1){
 					_idMove = 1;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -2050,7 +2049,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < _radius && yy >= 0){ // phai (gan truc X)
+			if(dy < _radius && dy >= 0){ // phai (gan truc X)
 				if(_idMove != 2){
 					_idMove = 2;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2062,7 +2061,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy >= -_radius && yy < 0){ // phai (gan truc X)
+			if(dy >= -_radius && dy < 0){ // phai (gan truc X)
 				if(_idMove != 2){
 					_idMove = 2;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2074,7 +2073,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < -_radius){ // phai duoi
+			if(dy < -_radius){ // phai duoi
 				if(_idMove != 3){
 					_idMove = 3;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2086,8 +2085,8 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			}
-		} else if(xx > -_radius && xx <= 0){ // dung sang phai
-			if(yy >= _radius){ // tren
+		} else if(dx > -_radius && dx <= 0){ // dung sang phai
+			if(dy >= _radius){ // tren
 				if(_idMove != 4){
 					_idMove = 4;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2099,7 +2098,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < _radius && yy >= 0){ // tren (gan truc Y)
+			if(dy < _radius && dy >= 0){ // tren (gan truc Y)
 				if(_idMove != 4){
 					_idMove = 4;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2111,7 +2110,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy >= -_radius && yy < 0){ // duoi (gan truc Y)
+			if(dy >= -_radius && dy < 0){ // duoi (gan truc Y)
 				if(_idMove != 3){
 					_idMove = 3;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2123,7 +2122,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < -_radius){ // duoi
+			if(dy < -_radius){ // duoi
 				if(_idMove != 5){
 					_idMove = 5;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2135,8 +2134,8 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			}
-		} else if(xx > 0 && xx <= _radius){ // xem sang phai
-			if(yy >= _radius){ // tren
+		} else if(dx > 0 && dx <= _radius){ // xem sang phai
+			if(dy >= _radius){ // tren
 				if(_idMove != 4){
 					_idMove = 4;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2148,7 +2147,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < _radius && yy >= 0){ // tren (gan truc Y)
+			if(dy < _radius && dy >= 0){ // tren (gan truc Y)
 				if(_idMove != 6){
 					_idMove = 6;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2160,7 +2159,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy >= -_radius && yy < 0){ // duoi (gan truc Y)
+			if(dy >= -_radius && dy < 0){ // duoi (gan truc Y)
 				if(_idMove != 7){
 					_idMove = 7;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -2172,7 +2171,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < -_radius){ // duoi
+			if(dy < -_radius){ // duoi
 				if(_idMove != 5){
 					_idMove = 5;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2184,8 +2183,8 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			}
-		} else if(xx > _radius){ // dai ben trai
-			if(yy >= _radius){ // tren
+		} else if(dx > _radius){ // dai ben trai
+			if(dy >= _radius){ // tren
 				if(_idMove != 6){
 					_idMove = 6;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -2197,7 +2196,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < _radius && yy >= 0){ // tren (gan truc Y)
+			if(dy < _radius && dy >= 0){ // tren (gan truc Y)
 				if(_idMove != 8){
 					_idMove = 8;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -2209,7 +2208,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy >= -_radius && yy < 0){ // duoi (gan truc Y)
+			if(dy >= -_radius && dy < 0){ // duoi (gan truc Y)
 				if(_idMove != 8){
 					_idMove = 8;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
@@ -2221,7 +2220,7 @@ public class FarmerController : Singleton<FarmerController> {
 					}
 				}
 			} 
-			if(yy < -_radius){ // duoi
+			if(dy < -_radius){ // duoi
 				if(_idMove != 7){
 					_idMove = 7;
 					this.gameObject.transform.localEulerAngles = new Vector3(0, 180, 0);
