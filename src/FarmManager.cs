@@ -6,8 +6,8 @@ using UnityEngine.UI;
 /// This plays the dawn intro on start and handles the not-enough-coins popup.
 /// </summary>
 public class FarmManager : Singleton<FarmManager> {
-	Animator animShadownGame;
-	public bool useQC;
+	Animator animShadowGame;
+	public bool watchedAd;
 	public GameObject Land;
 	public GameObject House;
 	public GameObject Machine;
@@ -21,7 +21,7 @@ public class FarmManager : Singleton<FarmManager> {
 	public GameObject number3;
 	public GameObject popupNotMoney;
 	void Start () {
-		animShadownGame = shadownGame.GetComponent<Animator> ();
+		animShadowGame = shadownGame.GetComponent<Animator> ();
 		StartCoroutine (delayStart());
 	}
 	/// <summary>
@@ -30,7 +30,7 @@ public class FarmManager : Singleton<FarmManager> {
 	/// </summary>
 	IEnumerator delayStart () {
 		shadownGame.SetActive (true);
-		animShadownGame.SetTrigger ("dawn");
+		animShadowGame.SetTrigger ("dawn");
 		yield return new WaitForSeconds (0.8f);
 		Singleton<SoundController>.Instance.Sound3 (18);
 		shadownGame.SetActive (false);
@@ -40,7 +40,7 @@ public class FarmManager : Singleton<FarmManager> {
 		// Coins are granted only when some network is reachable, and they are added right after
 		// the ad call returns.
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
-			useQC = true;
+			watchedAd = true;
 			MyAdvertisement.ShowRewardedVideo ();
 			Singleton<StoreManager>.Instance.AddCoin (1000);
 		} 

@@ -804,9 +804,9 @@ public class ItemFakeController : MonoBehaviour {
 
 
 	IEnumerator  delayShowDialogNotMoney()  {
-			// The popup only appears when a network is reachable and farmManager.useQC is false.
+			// The popup only appears when a network is reachable and farmManager.watchedAd is false.
 			// Otherwise the coin bar animation is the only feedback.
-			if (Application.internetReachability != NetworkReachability.NotReachable && farmManager.useQC == false) {
+			if (Application.internetReachability != NetworkReachability.NotReachable && farmManager.watchedAd == false) {
 			farmManager.popupNotMoney.SetActive (true);
 			// Scales the popup up to full size over 0.5 s with a bounce. The 0.6 s wait after it
 			// has no work to follow.

@@ -427,7 +427,7 @@ public class QuestionManager : Singleton<QuestionManager> {
 
 			// Recomputed because day and week may have changed through AddDay.
 			OftenMoney();
-			farmManager.useQC = false;
+			farmManager.watchedAd = false;
 			// Saved only after the new day, the reset plots and the timer are all set, so a reload
 			// resumes on the new day.
 			save.Save();
@@ -604,7 +604,7 @@ public class QuestionManager : Singleton<QuestionManager> {
 		timeWeekManager.ToDay();
 
 		OftenMoney();
-		farmManager.useQC = false;
+		farmManager.watchedAd = false;
 		save.Save();
 		farmer._working = false;
 		shadowGame.SetActive(true);
