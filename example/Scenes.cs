@@ -304,7 +304,7 @@ public static class Scenes
 
 	/// <summary>
 	/// The shop: four fan-out buttons and the main one (listBtnShop 0-4), one list of shop buttons
-	/// per fan-out button, and the 45 entries that ItemShopController unlocks by week and day.
+	/// per fan-out button, and the 45 entries that ShopManager.UnlockItemShop unlocks by week and day.
 	/// </summary>
 	static void Shop(ShopManager shop, SaveLoadManager save, Language lang, GameObject ui, GameObject btnShop, GameObject farmer)
 	{

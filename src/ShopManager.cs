@@ -78,7 +78,7 @@ public class ShopManager : Singleton<ShopManager>
 	IEnumerator delayLoad()
 	{
 		yield return new WaitForSeconds(0.55f);
-		ItemShopController();
+		UnlockItemShop();
 	}
 
 
@@ -323,7 +323,7 @@ public class ShopManager : Singleton<ShopManager>
 	/// today carry one. No item is ever hidden or relocked here, and a week or day with no case
 	/// changes nothing.
 	/// </summary>
-	public void ItemShopController()
+	public void UnlockItemShop()
 	{
 
 		for (int a = 0; a < listItemShop.Length; a++)

@@ -67,7 +67,7 @@ public class TimeWeekManager : Singleton<TimeWeekManager>
             questionManager.OffSunday();
         }
 
-        shopManager.ItemShopController();
+        shopManager.UnlockItemShop();
         save.Save();
     }
 
