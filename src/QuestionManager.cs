@@ -21,7 +21,7 @@ public class QuestionManager : Singleton<QuestionManager> {
 	/// checkBtn stays true while the order popup is sliding, so taps are ignored until the slide
 	/// ends. checkBtnQuestionDay records whether the popup is currently open.
 	/// </summary>
-	private bool checkBtn, checkBtnQuestionDay, checkChange;
+	private bool checkBtn, checkBtnQuestionDay;
 	/// <summary>
 	/// oftenMoney is the fixed pay for the current day. bonusMoney is the seconds left over when
 	/// that day was finished, read back from PlayerPrefs.

@@ -16,8 +16,6 @@ public class ShopManager : Singleton<ShopManager>
 	private StoreManager storeManager;
 	private QuestionManager questionManager;
 
-	private Transform posNewItem;
-
 	/// <summary>
 	/// State flags: checkBtnShop is true while the buttons are fanned out, checkShowItem while an
 	/// item list is open, and checkClick while any animation coroutine runs, so taps are ignored

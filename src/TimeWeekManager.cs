@@ -14,10 +14,6 @@ public class TimeWeekManager : Singleton<TimeWeekManager>
     private QuestionManager questionManager;
     private ShopManager shopManager;
     private SaveLoadManager save;
-    /// <summary>
-    /// Not assigned in Start.
-    /// </summary>
-    private TimeWeekManager timeWeekManager;
     private SoundController soundController;
     public int day, week;
     public float timeRemaining;
