@@ -31,16 +31,16 @@ public class ItemShopController : MonoBehaviour {
 	public void DragX(){
 		// Spawning needs both a hold longer than 0.15 s and a pointer within 10.05 world units of
 		// the button, so a quick tap only plays the bounce.
-		if((Time.time - _time) > 0.15f && Vector3.Distance (this.transform.gameObject.transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) <= 10.05f) {
+		if((Time.time - _time) > 0.15f && Vector3.Distance (transform.position, Camera.main.ScreenToWorldPoint(Input.mousePosition)) <= 10.05f) {
 			// checkInstan keeps the item copy to one per press; OnMouseUp clears it.
-			if (this.transform.gameObject.GetComponent<ItemShopController> ().checkInstan != true) {
-				this.transform.gameObject.GetComponent<ItemShopController> ().checkInstan = true;
+			if (checkInstan != true) {
+				checkInstan = true;
 				this.transform.localScale = new Vector3 (1, 1, 1);
 				StartCoroutine (shopManager.delayBtnShopItemIn (shopManager.idListItem));
 				// The copy's z is forced to 0 so it sits on the same plane as the farm whatever
 				// the button's depth.
-				GameObject _effFormation =  Instantiate(itemFake, new Vector3 (listPosBtn[0].position.x, listPosBtn[0].position.y, 0), Quaternion.identity) as GameObject;
-				_effFormation.gameObject.GetComponent<ItemFakeController> ().SetID (idItem);
+				GameObject item = Instantiate(itemFake, new Vector3 (listPosBtn[0].position.x, listPosBtn[0].position.y, 0), Quaternion.identity);
+				item.GetComponent<ItemFakeController> ().SetID (idItem);
 			}
 		}
 	}
@@ -48,8 +48,8 @@ public class ItemShopController : MonoBehaviour {
 	void OnMouseUp(){
 		// Camera follow is only restored when this press actually spawned an item, since only that
 		// path needs the delay below.
-		if (this.transform.gameObject.GetComponent<ItemShopController> ().checkInstan != false) {
-			this.transform.gameObject.GetComponent<ItemShopController> ().checkInstan = false;
+		if (checkInstan != false) {
+			checkInstan = false;
 			StartCoroutine (delaySpeedCam ());
 		}
 	}

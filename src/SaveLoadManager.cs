@@ -36,7 +36,7 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
         LoadShop();
         LoadFarmerUpdate();
     }
-    #region SaveStore
+    #region Save
     /// <summary>
     /// Save writes values but never calls PlayerPrefs.Save, so they reach disk only when Unity
     /// flushes PlayerPrefs itself.
@@ -172,7 +172,7 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
     }
     #endregion
 
-    #region LoadStore
+    #region Load
     public void LoadHouse() {
         // With no save, childCount is 0, the scene layout stays as authored and the windmill is
         // not moved.
@@ -188,14 +188,12 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 house.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
             } else {
                 int idObj = PlayerPrefs.GetInt("house" + i + "id");
-                float posX = PlayerPrefs.GetFloat("house" + i + "posX");
-                float posY = PlayerPrefs.GetFloat("house" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("house" + i + "posZ");
                 // The saved id indexes NewObj directly, so idObj values must stay valid indices
                 // into that array. The saved localPosition is set again after parenting.
-                GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
-                temp.transform.SetParent(house.transform);
-                temp.transform.localPosition = new Vector3(posX, posY, posZ);
+                GameObject spawned = Instantiate(NewObj[idObj], new Vector3(x, y, posZ), Quaternion.identity);
+                spawned.transform.SetParent(house.transform);
+                spawned.transform.localPosition = new Vector3(x, y, posZ);
             }
         }
         // The windmill is restored only when at least one house was saved, using that count as the
@@ -217,11 +215,9 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 land.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
             } else {
                 int idObj = PlayerPrefs.GetInt("land" + i + "id");
-                float posX = PlayerPrefs.GetFloat("land" + i + "posX");
-                float posY = PlayerPrefs.GetFloat("land" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("land" + i + "posZ");
-                GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
-                temp.transform.SetParent(land.transform);
+                GameObject spawned = Instantiate(NewObj[idObj], new Vector3(x, y, posZ), Quaternion.identity);
+                spawned.transform.SetParent(land.transform);
                 // After SetParent the new object is the last child, which equals index i only when
                 // children are spawned in order; this resets it to the saved x, y with z 0.
                 land.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
@@ -229,9 +225,8 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
             int idPlantGrowing = PlayerPrefs.GetInt("land" + i + "idPlantGrowing");
             land.transform.GetChild(i).GetComponent<LandManager>().idPlantGrowing = idPlantGrowing;
 
-            // Read into a float but compared with 1 and 2; a missing key gives 0 and keeps the
-            // scene's cropping value.
-            float cropping = PlayerPrefs.GetInt("land" + i + "cropping");
+            // Compared with 1 and 2; a missing key gives 0 and keeps the scene's cropping value.
+            int cropping = PlayerPrefs.GetInt("land" + i + "cropping");
             if (cropping == 1) {
                 land.transform.GetChild(i).GetComponent<LandManager>().cropping = true;
             } else if (cropping == 2) {
@@ -249,12 +244,10 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 machine.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
             } else {
                 int idObj = PlayerPrefs.GetInt("machine" + i + "id");
-                float posX = PlayerPrefs.GetFloat("machine" + i + "posX");
-                float posY = PlayerPrefs.GetFloat("machine" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("machine" + i + "posZ");
-                GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
-                temp.transform.SetParent(machine.transform);
-                temp.transform.localPosition = new Vector3(posX, posY, posZ);
+                GameObject spawned = Instantiate(NewObj[idObj], new Vector3(x, y, posZ), Quaternion.identity);
+                spawned.transform.SetParent(machine.transform);
+                spawned.transform.localPosition = new Vector3(x, y, posZ);
             }
         }
     }
@@ -268,12 +261,10 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 cattle.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
             } else {
                 int idObj = PlayerPrefs.GetInt("cattle" + i + "id");
-                float posX = PlayerPrefs.GetFloat("cattle" + i + "posX");
-                float posY = PlayerPrefs.GetFloat("cattle" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("cattle" + i + "posZ");
-                GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
-                temp.transform.SetParent(cattle.transform);
-                temp.transform.localPosition = new Vector3(posX, posY, posZ);
+                GameObject spawned = Instantiate(NewObj[idObj], new Vector3(x, y, posZ), Quaternion.identity);
+                spawned.transform.SetParent(cattle.transform);
+                spawned.transform.localPosition = new Vector3(x, y, posZ);
             }
         }
     }
@@ -287,12 +278,10 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
                 seedbag.transform.GetChild(i).transform.localPosition = new Vector2(x, y);
             } else {
                 int idObj = PlayerPrefs.GetInt("seedbag" + i + "id");
-                float posX = PlayerPrefs.GetFloat("seedbag" + i + "posX");
-                float posY = PlayerPrefs.GetFloat("seedbag" + i + "posY");
                 float posZ = PlayerPrefs.GetFloat("seedbag" + i + "posZ");
-                GameObject temp = Instantiate(NewObj[idObj], new Vector3(posX, posY, posZ), Quaternion.identity) as GameObject;
-                temp.transform.SetParent(seedbag.transform);
-                temp.transform.localPosition = new Vector3(posX, posY, posZ);
+                GameObject spawned = Instantiate(NewObj[idObj], new Vector3(x, y, posZ), Quaternion.identity);
+                spawned.transform.SetParent(seedbag.transform);
+                spawned.transform.localPosition = new Vector3(x, y, posZ);
             }
         }
     }
@@ -330,13 +319,13 @@ public class SaveLoadManager : Singleton<SaveLoadManager> {
     }
 
     public void LoadFarmerUpdate() {
-        int farmerupdateCan = PlayerPrefs.GetInt("farmerupdateCan");
+        int updateCan = PlayerPrefs.GetInt("farmerupdateCan");
         int updatePesticides = PlayerPrefs.GetInt("farmerupdatePesticides");
         int updateTimeMachine = PlayerPrefs.GetInt("farmerupdateTimeMachine");
         int updateSeedBag = PlayerPrefs.GetInt("farmerupdateSeedBag");
         // Unlike the shop and land flags, any value other than 1, including a missing key, sets
         // the upgrade to false.
-        if (farmerupdateCan == 1) {
+        if (updateCan == 1) {
             farmerController.updateCan = true;
         } else {
             farmerController.updateCan = false;
