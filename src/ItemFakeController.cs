@@ -41,8 +41,6 @@ public class ItemFakeController : MonoBehaviour {
 		// The placement effect prefab is loaded by resource name and replaces any value set in the
 		// inspector.
 		objEff = Resources.Load("EffectIntance", typeof(GameObject)) as GameObject;
-
-		coinManager = Singleton<CoinManager>.Instance;
 	}
 
 	void OnTriggerStay2D(Collider2D coll)
@@ -214,10 +212,10 @@ public class ItemFakeController : MonoBehaviour {
 
 		// ScreenToWorldPoint keeps the camera depth in z. Only x and y are used, so the item stays
 		// on the 2D plane.
-		Vector2 tt  =  Camera.main.ScreenToWorldPoint(Input.mousePosition);	
+		Vector2 pointer  =  Camera.main.ScreenToWorldPoint(Input.mousePosition);	
 		// The item follows the pointer every frame with no offset, so the pointer sits at its
 		// pivot.
-		transform.position = new Vector2 (tt.x,tt.y );
+		transform.position = new Vector2 (pointer.x,pointer.y );
 			
 		// Only the release of the primary button ends the drag. Until then the item keeps
 		// following the pointer.
@@ -287,12 +285,12 @@ public class ItemFakeController : MonoBehaviour {
 					// coins are already gone.
 					storeManager.MinusCoin (100);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
 					// The parent is set after instantiation, so the world position from the drop
 					// is kept. The group chosen decides which FarmManager container holds the
 					// item.
-					a.transform.SetParent (farmManager.Land.transform);
+					placed.transform.SetParent (farmManager.Land.transform);
 				} else {
 					// Short on coins: the coin bar animation is enabled and the popup coroutine
 					// starts. The coroutine runs on this object, which CastRay destroys right
@@ -307,9 +305,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 100) {
 					storeManager.MinusCoin (100);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -323,9 +321,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 300) {
 				storeManager.MinusCoin (300);
 
-				GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+				GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 				Instantiate (objEff, transform.position, Quaternion.identity);
-				a.transform.SetParent (farmManager.SeedBag.transform);
+				placed.transform.SetParent (farmManager.SeedBag.transform);
 			} else {
 				coinManager.animCoinBar.enabled = true;
 
@@ -337,9 +335,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 400) {
 					storeManager.MinusCoin (400);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -351,9 +349,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 500) {
 					storeManager.MinusCoin (500);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -365,9 +363,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 600) {
 					storeManager.MinusCoin (600);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -380,9 +378,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1000) {
 					storeManager.MinusCoin (1000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Cattle.transform);
+					placed.transform.SetParent (farmManager.Cattle.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -394,9 +392,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 2000) {
 					storeManager.MinusCoin (2000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Cattle.transform);
+					placed.transform.SetParent (farmManager.Cattle.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -408,9 +406,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 3000) {
 					storeManager.MinusCoin (3000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Cattle.transform);
+					placed.transform.SetParent (farmManager.Cattle.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -422,9 +420,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 4000) {
 					storeManager.MinusCoin (4000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Cattle.transform);
+					placed.transform.SetParent (farmManager.Cattle.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -439,9 +437,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1000) {
 					storeManager.MinusCoin (1000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.House.transform);
+					placed.transform.SetParent (farmManager.House.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -453,9 +451,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 2000) {
 					storeManager.MinusCoin (2000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.House.transform);
+					placed.transform.SetParent (farmManager.House.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -467,9 +465,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 3000) {
 					storeManager.MinusCoin (3000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.House.transform);
+					placed.transform.SetParent (farmManager.House.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -481,9 +479,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 4000) {
 					storeManager.MinusCoin (4000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -495,9 +493,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 5000) {
 					storeManager.MinusCoin (5000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -509,9 +507,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 6000) {
 					storeManager.MinusCoin (6000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -523,9 +521,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 7000) {
 					storeManager.MinusCoin (7000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -537,9 +535,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 8000) {
 					storeManager.MinusCoin (8000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -551,9 +549,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 9000) {
 					storeManager.MinusCoin (9000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -567,9 +565,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 700) {
 					storeManager.MinusCoin (700);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -580,9 +578,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 800) {
 					storeManager.MinusCoin (800);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -593,9 +591,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 900) {
 					storeManager.MinusCoin (900);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -606,9 +604,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 1000) {
 					storeManager.MinusCoin (1000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -619,9 +617,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1100) {
 					storeManager.MinusCoin (1100);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -632,9 +630,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1200) {
 					storeManager.MinusCoin (1200);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -645,9 +643,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1300) {
 					storeManager.MinusCoin (1300);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -658,9 +656,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1400) {
 					storeManager.MinusCoin (1400);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -671,9 +669,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1500) {
 					storeManager.MinusCoin (1500);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -684,9 +682,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1600) {
 					storeManager.MinusCoin (1600);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -697,9 +695,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1700) {
 					storeManager.MinusCoin (1700);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -710,9 +708,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1800) {
 					storeManager.MinusCoin (1800);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -723,9 +721,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 1900) {
 					storeManager.MinusCoin (1900);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -736,9 +734,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 2000) {
 					storeManager.MinusCoin (2000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -749,9 +747,9 @@ public class ItemFakeController : MonoBehaviour {
 				if (storeManager.numberCoin >= 2100) {
 					storeManager.MinusCoin (2100);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.SeedBag.transform);
+					placed.transform.SetParent (farmManager.SeedBag.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -763,9 +761,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 10000) {
 					storeManager.MinusCoin (10000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -776,9 +774,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 10000) {
 					storeManager.MinusCoin (10000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
@@ -789,9 +787,9 @@ public class ItemFakeController : MonoBehaviour {
 			if (storeManager.numberCoin >= 10000) {
 					storeManager.MinusCoin (10000);
 
-					GameObject a = Instantiate (obj, transform.position, Quaternion.identity);
+					GameObject placed = Instantiate (obj, transform.position, Quaternion.identity);
 					Instantiate (objEff, transform.position, Quaternion.identity);
-					a.transform.SetParent (farmManager.Machine.transform);
+					placed.transform.SetParent (farmManager.Machine.transform);
 				} else {
 					coinManager.animCoinBar.enabled = true;
 
