@@ -296,34 +296,34 @@ public class QuestionManager : Singleton<QuestionManager> {
 
 			// Clears the tick (child 1) and shows the pending mark (child 2) on every order, so
 			// yesterday's ticks do not carry over.
-			for (int i0 = 0; i0 < listQuest.Length; i0++) 
+			for (int i = 0; i < listQuest.Length; i++) 
 			{
-				listQuest[i0].transform.GetChild(1).gameObject.SetActive(false);
-				listQuest[i0].transform.GetChild(2).gameObject.SetActive(true);
+				listQuest[i].transform.GetChild(1).gameObject.SetActive(false);
+				listQuest[i].transform.GetChild(2).gameObject.SetActive(true);
 			}
 			// Any plot whose plant died, dried out or has bugs is reset to empty. idPlantGrowing
 			// is the child index of the plant under the plot, and 0 means nothing is growing, so
 			// those plots are skipped.
 			for (int i = 0; i < farmManager.Land.transform.childCount; i++)
 			{
-				int i0 = farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().idPlantGrowing;
-				if(i0 > 0)
+				int idPlant = farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().idPlantGrowing;
+				if(idPlant > 0)
 				{
-					if(farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().diePlant
-						|| farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().droughtLand
-						|| farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().bugPlant)
+					if(farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().diePlant
+						|| farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().droughtLand
+						|| farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().bugPlant)
 					{
 						farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().cropping = false;
 
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().timesHarvest = 0;
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().diePlant = false;
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().droughtLand = false;
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().bugPlant = false;
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().timesHarvest = 0;
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().diePlant = false;
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().droughtLand = false;
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().bugPlant = false;
 
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.SetActive(false);
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.SetActive(false);
 						// Resets the plant to its first growth sprite, so a replanted crop starts
 						// from the beginning.
-						farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.GetComponent<SpriteRenderer>().sprite = farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.GetComponent<PlantManager>().listSpritePlant[0];
+						farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.GetComponent<SpriteRenderer>().sprite = farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.GetComponent<PlantManager>().listSpritePlant[0];
 					}
 				}
 			}
@@ -488,29 +488,29 @@ public class QuestionManager : Singleton<QuestionManager> {
 		QuestionController();
 		storeManager.ResetStore();
 		// Only the first 10 order slots have their ticks cleared here.
-		for (int i0 = 0; i0 < 10; i0++) 
+		for (int i = 0; i < 10; i++) 
 		{
-			listQuest[i0].transform.GetChild(1).gameObject.SetActive(false);
-			listQuest[i0].transform.GetChild(2).gameObject.SetActive(true);
+			listQuest[i].transform.GetChild(1).gameObject.SetActive(false);
+			listQuest[i].transform.GetChild(2).gameObject.SetActive(true);
 		}
 
 		for (int i = 0; i < farmManager.Land.transform.childCount; i++)
 		{
-			int i0 = farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().idPlantGrowing;
-			if(i0 > 0)
+			int idPlant = farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().idPlantGrowing;
+			if(idPlant > 0)
 			{
-				if(farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().diePlant
-					|| farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().droughtLand
-					|| farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().bugPlant)
+				if(farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().diePlant
+					|| farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().droughtLand
+					|| farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().bugPlant)
 				{
 					farmManager.Land.transform.GetChild(i).GetComponent<LandManager>().cropping = false;
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().timesHarvest = 0;
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().diePlant = false;
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().droughtLand = false;
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).transform.GetComponent<PlantManager>().bugPlant = false;
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().timesHarvest = 0;
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().diePlant = false;
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().droughtLand = false;
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).transform.GetComponent<PlantManager>().bugPlant = false;
 
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.SetActive(false);
-					farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.GetComponent<SpriteRenderer>().sprite = farmManager.Land.transform.GetChild(i).transform.GetChild(i0).gameObject.GetComponent<PlantManager>().listSpritePlant[0];
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.SetActive(false);
+					farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.GetComponent<SpriteRenderer>().sprite = farmManager.Land.transform.GetChild(i).transform.GetChild(idPlant).gameObject.GetComponent<PlantManager>().listSpritePlant[0];
 				}
 			}
 		}
