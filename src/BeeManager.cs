@@ -74,7 +74,7 @@ public class BeeManager : MonoBehaviour
         iTween.MoveTo(gameObject, iTween.Hash("position", target.position, "time", distance / speed, "easetype", iTween.EaseType.linear));
         // Two extra seconds are spent at the plot before heading back.
         yield return new WaitForSeconds(((distance / speed)) + 2);
-        float distance1 = Vector3.Distance(gameObject.transform.position, gameObject.transform.parent.transform.position);
+        float distanceBack = Vector3.Distance(gameObject.transform.position, gameObject.transform.parent.transform.position);
         if (gameObject.transform.position.x >= gameObject.transform.parent.gameObject.transform.position.x)
         {
             gameObject.transform.GetChild(0).localEulerAngles = new Vector3(0, 0, 0);
@@ -89,8 +89,8 @@ public class BeeManager : MonoBehaviour
             gameObject.transform.GetChild(2).localEulerAngles = new Vector3(0, 180, 0);
             gameObject.transform.GetChild(3).localEulerAngles = new Vector3(0, 180, 0);
         }
-        iTween.MoveTo(gameObject, iTween.Hash("position", gameObject.transform.parent.transform.position, "time", distance1 / speed, "easetype", iTween.EaseType.linear));
-        yield return new WaitForSeconds(distance1 / speed);
+        iTween.MoveTo(gameObject, iTween.Hash("position", gameObject.transform.parent.transform.position, "time", distanceBack / speed, "easetype", iTween.EaseType.linear));
+        yield return new WaitForSeconds(distanceBack / speed);
         gameObject.GetComponentInParent<HiveManager>().numberHoney++;
         gameObject.GetComponentInParent<HiveManager>().UpdateHoney();
         // Three seconds pass before fly clears and another trip can begin.

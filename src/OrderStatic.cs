@@ -15,11 +15,11 @@ public class OrderStatic : MonoBehaviour {
     public void setOrderLayer()
     {
 
-        float test = this.transform.position.y;
+        float y = this.transform.position.y;
         int value = 150;
         for (float k = -6.257f; k <= 5.743f; k += 0.1f)
         {
-            if (test > k - 0.1f && test < k)
+            if (y > k - 0.1f && y < k)
             {
                 if (_checkBonus == true)
                 {
