@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 10-17: what the farmer does on the farm, the shop and the farm's details.</summary>
+/// <summary>What the farmer does on the farm, the shop and the farm's details.</summary>
 public class FarmPlayTests : GameTest
 {
 	static readonly HashSet<int> Goods = new HashSet<int>(new[] { 6, 7, 8, 9, 13, 14, 15, 16, 18, 19, 20, 21, 22 }

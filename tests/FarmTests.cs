@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 7, 8, 9, 18, 19 and 20: the farm's day, its save, pause and languages.</summary>
+/// <summary>The farm's day, its save, pause and languages.</summary>
 public class FarmTests : GameTest
 {
 	static void SetPos(string key, float x, float y)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Job 6: the week screen.</summary>
+/// <summary>The week screen.</summary>
 public class LevelTests : GameTest
 {
 	[Fact]

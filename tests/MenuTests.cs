@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 1-5: the menu scene.</summary>
+/// <summary>The menu scene.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -6,7 +6,7 @@ using Pathfinding;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 21 and 22: the parts other code uses.</summary>
+/// <summary>The parts other code uses.</summary>
 public class PartsTests : GameTest
 {
 	[Fact]
