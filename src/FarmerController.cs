@@ -813,7 +813,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// Weekday sale: adds one unit of the carried good to stock. Animal goods and products empty
 	/// the hand; crops (18-22, 29-43, 54-58) give the basket (17) back so harvesting can continue.
 	/// </summary>
-	IEnumerator delayCheckStore(int _id, GameObject _obj, GameObject _objx){
+	IEnumerator delayCheckStore(int _id, GameObject _obj, GameObject _effect){
 		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
@@ -832,7 +832,7 @@ public class FarmerController : Singleton<FarmerController> {
 					// 14-17; crops 18-22 to 0-4, 29-33 to 9-13, 34-43 to 18-27; 54-58 to 28-32.
 					// These slots must match StoreManager.
 					storeManager.AddStore(5, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -844,7 +844,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(6, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -856,7 +856,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(8, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -868,7 +868,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(7, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -880,7 +880,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(14, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -892,7 +892,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(15, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -904,7 +904,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(16, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -916,7 +916,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					storeManager.AddStore(17, 1);
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -928,7 +928,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(0, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -937,7 +937,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(1, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -946,7 +946,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(2, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -955,7 +955,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(3, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -964,7 +964,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(4, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -973,7 +973,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(9, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -982,7 +982,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(10, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -991,7 +991,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(11, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1000,7 +1000,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(12, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1009,7 +1009,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(13, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1018,7 +1018,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(18, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1027,7 +1027,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(19, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1036,7 +1036,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(20, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1045,7 +1045,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(21, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1054,7 +1054,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(22, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1063,7 +1063,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(23, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1072,7 +1072,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(24, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1081,7 +1081,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(25, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1090,7 +1090,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(26, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1099,7 +1099,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(27, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1108,7 +1108,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(28, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1117,7 +1117,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(29, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1126,7 +1126,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(30, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1135,7 +1135,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(31, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1144,7 +1144,7 @@ public class FarmerController : Singleton<FarmerController> {
 					soundController.Sound2(12);
 					yield return new WaitForSeconds(0.03f);
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					storeManager.AddStore(32, 1);
 					AnimDoingController();
 					AnimMoveController(targetMove, 0.5f);
@@ -1165,7 +1165,7 @@ public class FarmerController : Singleton<FarmerController> {
 	/// milk pays 100, or 200 with the upgrade; a code 18 crop pays 50 or 100. Crops again give the
 	/// basket back.
 	/// </summary>
-	IEnumerator delayCheckStoreSunday(int _id, GameObject _obj, GameObject _objx){
+	IEnumerator delayCheckStoreSunday(int _id, GameObject _obj, GameObject _effect){
 		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
 		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
@@ -1182,7 +1182,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(100);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1195,7 +1195,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(110);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1208,7 +1208,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(130);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1221,7 +1221,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(120);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1234,7 +1234,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(140);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1247,7 +1247,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(150);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1260,7 +1260,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(160);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1273,7 +1273,7 @@ public class FarmerController : Singleton<FarmerController> {
 					} else {
 						storeManager.AddCoin(170);
 					}
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					for(int i = 0; i < 5; i++){
 						listDoing[i].SetActive(false);
 					}
@@ -1282,7 +1282,7 @@ public class FarmerController : Singleton<FarmerController> {
 					_doing = false;
 				} else if(_id == 18){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(100);
 					} else {
@@ -1292,7 +1292,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 19){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(110);
 					} else {
@@ -1302,7 +1302,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 20){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(120);
 					} else {
@@ -1312,7 +1312,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 21){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(130);
 					} else {
@@ -1322,7 +1322,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 22){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(140);
 					} else {
@@ -1332,7 +1332,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 29){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(150);
 					} else {
@@ -1342,7 +1342,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 30){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(160);
 					} else {
@@ -1352,7 +1352,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 31){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(170);
 					} else {
@@ -1362,7 +1362,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 32){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(180);
 					} else {
@@ -1372,7 +1372,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 33){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(190);
 					} else {
@@ -1382,7 +1382,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 34){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(200);
 					} else {
@@ -1392,7 +1392,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 35){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(220);
 					} else {
@@ -1402,7 +1402,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 36){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(240);
 					} else {
@@ -1412,7 +1412,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 37){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(260);
 					} else {
@@ -1422,7 +1422,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 38){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(280);
 					} else {
@@ -1432,7 +1432,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 39){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(300);
 					} else {
@@ -1442,7 +1442,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 40){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(320);
 					} else {
@@ -1452,7 +1452,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 41){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(340);
 					} else {
@@ -1462,7 +1462,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 42){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(360);
 					} else {
@@ -1472,7 +1472,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 43){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(380);
 					} else {
@@ -1482,7 +1482,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 54){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(400);
 					} else {
@@ -1492,7 +1492,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 55){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(420);
 					} else {
@@ -1502,7 +1502,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 56){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(440);
 					} else {
@@ -1512,7 +1512,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 57){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(460);
 					} else {
@@ -1522,7 +1522,7 @@ public class FarmerController : Singleton<FarmerController> {
 					AnimMoveController(targetMove, 0.5f);
 				} else if(_id == 58){
 					_idDoing = 17;
-					StartCoroutine(delayEffectStore(_objx));
+					StartCoroutine(delayEffectStore(_effect));
 					if(updateSeedBag){
 						storeManager.AddCoin(480);
 					} else {
@@ -1880,16 +1880,16 @@ public class FarmerController : Singleton<FarmerController> {
 	/// the feed (cowshed 18, ostrich 21, sheepcote 22) is held, and holding the feed starts a new
 	/// cycle and empties the hand.
 	/// </summary>
-	IEnumerator delayCheckCowshed(GameObject obj, GameObject _objx){
-		targetMove.transform.position = _objx.transform.position;
+	IEnumerator delayCheckCowshed(GameObject obj, GameObject _obj){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
-		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
+		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
-		if(Mathf.Abs(targetMove.transform.position.x - _objx.transform.position.x) < 0.05f && !obj.GetComponent<CowshedManager>().doingCow){ 
+		if(Mathf.Abs(targetMove.transform.position.x - _obj.transform.position.x) < 0.05f && !obj.GetComponent<CowshedManager>().doingCow){ 
 			if(obj.GetComponent<CowshedManager>().finishCow && _idDoing != 18){
 				soundController.Sound3(13);
 				obj.GetComponent<CowshedManager>().HarvestMilk();
-				StartCoroutine(delayCheckDoing(6, _objx));
+				StartCoroutine(delayCheckDoing(6, _obj));
 			} else if(_idDoing == 18 && !obj.GetComponent<CowshedManager>().finishCow){
 				obj.GetComponent<CowshedManager>().StartCattle();
 				for(int i = 0; i < 5; i++){
@@ -1902,16 +1902,16 @@ public class FarmerController : Singleton<FarmerController> {
 			}
 		}
 	}
-	IEnumerator delayCheckOstrichCage(GameObject obj, GameObject _objx){
-		targetMove.transform.position = _objx.transform.position;
+	IEnumerator delayCheckOstrichCage(GameObject obj, GameObject _obj){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
-		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
+		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
-		if(Mathf.Abs(targetMove.transform.position.x - _objx.transform.position.x) < 0.05f && !obj.GetComponent<OstrichCageManager>().doingOstrich){ 
+		if(Mathf.Abs(targetMove.transform.position.x - _obj.transform.position.x) < 0.05f && !obj.GetComponent<OstrichCageManager>().doingOstrich){ 
 			if(obj.GetComponent<OstrichCageManager>().finishOstrich && _idDoing != 21){
 				soundController.Sound3(13);
 				obj.GetComponent<OstrichCageManager>().HarvestEgg();
-				StartCoroutine(delayCheckDoing(9, _objx));
+				StartCoroutine(delayCheckDoing(9, _obj));
 			} else if(_idDoing == 21 && !obj.GetComponent<OstrichCageManager>().finishOstrich){
 				obj.GetComponent<OstrichCageManager>().StartCattle();
 				for(int i = 0; i < 5; i++){
@@ -1924,16 +1924,16 @@ public class FarmerController : Singleton<FarmerController> {
 			}
 		}
 	}
-	IEnumerator delayCheckSheepcote(GameObject obj, GameObject _objx){
-		targetMove.transform.position = _objx.transform.position;
+	IEnumerator delayCheckSheepcote(GameObject obj, GameObject _obj){
+		targetMove.transform.position = _obj.transform.position;
 		yield return new WaitForSeconds(0.1f);
-		float _distance = Vector3.Distance(this.gameObject.transform.position, _objx.transform.position);
+		float _distance = Vector3.Distance(this.gameObject.transform.position, _obj.transform.position);
 		yield return new WaitForSeconds(_distance/1.65f);
-		if(Mathf.Abs(targetMove.transform.position.x - _objx.transform.position.x) < 0.05f && !obj.GetComponent<SheepcoteManager>().doingSheep){ 
+		if(Mathf.Abs(targetMove.transform.position.x - _obj.transform.position.x) < 0.05f && !obj.GetComponent<SheepcoteManager>().doingSheep){ 
 			if(obj.GetComponent<SheepcoteManager>().finishSheep && _idDoing != 22){
 				soundController.Sound3(13);
 				obj.GetComponent<SheepcoteManager>().HarvestWool();
-				StartCoroutine(delayCheckDoing(8, _objx));
+				StartCoroutine(delayCheckDoing(8, _obj));
 			} else if(_idDoing == 22 && !obj.GetComponent<SheepcoteManager>().finishSheep){
 				obj.GetComponent<SheepcoteManager>().StartCattle();
 				for(int i = 0; i < 5; i++){
