@@ -26,9 +26,8 @@ public class CakeMachine : Singleton<CakeMachine> {
 			gameObject.transform.GetChild (4).gameObject.SetActive (true);
 			gameObject.transform.GetChild (2).GetComponent<Animator> ().enabled = true;
 			if (farmerController.updateTimeMachine) {
-				// timeEnd / 2 is integer division, so the Round has nothing left to round: 7 gives
-				// 3, not 4.
-				timeRemaining = (int)Mathf.Round (timeEnd / 2);
+				// timeEnd / 2 is integer division: 7 gives 3, not 4.
+				timeRemaining = timeEnd / 2;
 			} else {
 				timeRemaining = timeEnd;
 			}

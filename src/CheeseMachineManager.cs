@@ -26,9 +26,8 @@ public class CheeseMachineManager : Singleton<CheeseMachineManager> {
 			gameObject.transform.GetChild (3).gameObject.SetActive (true);
 			gameObject.transform.GetChild (5).gameObject.SetActive (true);
 			if (farmerController.updateTimeMachine) {
-				// Integer division happens before Mathf.Round, so an odd timeEnd is rounded down:
-				// 9 seconds become 4.
-				timeRemaining = (int)Mathf.Round (timeEnd / 2);
+				// Integer division rounds an odd timeEnd down: 9 seconds become 4.
+				timeRemaining = timeEnd / 2;
 			} else {
 				timeRemaining = timeEnd;
 			}

@@ -26,9 +26,9 @@ public class ConfectioneryMachineManager : Singleton<ConfectioneryMachineManager
 			gameObject.transform.GetChild (3).gameObject.SetActive (true);
 			gameObject.transform.GetChild (5).gameObject.SetActive (true);
 			if (farmerController.updateTimeMachine) {
-				// For example, timeEnd 5 becomes 2 after the upgrade, because 5 / 2 is an integer
-				// 2 before rounding.
-				timeRemaining = (int)Mathf.Round (timeEnd / 2);
+				// For example, timeEnd 5 becomes 2 after the upgrade, because 5 / 2 is integer
+				// division.
+				timeRemaining = timeEnd / 2;
 			} else {
 				timeRemaining = timeEnd;
 			}

@@ -38,9 +38,9 @@ public class KatchupMachineManager : Singleton<KatchupMachineManager>
             //bool updateTimeMachine coi lần nâng cấp thứ mấy
             if (farmerController.updateTimeMachine)
             {
-                // timeEnd / 2 is integer division, so it truncates before rounding: timeEnd 15
-                // gives 7, not 8.
-                timeRemaining = (int)Mathf.Round(timeEnd / 2);
+                // timeEnd / 2 is integer division, so it truncates: timeEnd 15 gives 7, not
+                // 8.
+                timeRemaining = timeEnd / 2;
             }
             else
             {

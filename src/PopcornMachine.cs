@@ -34,7 +34,7 @@ public class PopcornMachine : Singleton<PopcornMachine>
             if (farmerController.updateTimeMachine)
             {
                 // timeEnd / 2 is integer division: timeEnd 15 gives 7.
-                timeRemaining = (int)Mathf.Round(timeEnd / 2);
+                timeRemaining = timeEnd / 2;
             }
             else
             {

@@ -31,7 +31,7 @@ public class WaterMachine : Singleton<WaterMachine>
             {
                 // The time upgrade halves the run with integer division, so timeEnd 15 gives 7
                 // seconds.
-                timeRemaining = (int)Mathf.Round(timeEnd / 2);
+                timeRemaining = timeEnd / 2;
             }
             else
             {

@@ -93,8 +93,6 @@ namespace UnityEngine
 	{
 		public const float Infinity = float.PositiveInfinity;
 
-		/// <summary>Rounds half to even, as Unity does.</summary>
-		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 		public static float Abs(float f) { return Math.Abs(f); }
 	}
 
