@@ -167,7 +167,7 @@ public class QuestionManager : Singleton<QuestionManager> {
 	/// Same close as delayPopupQuestionDayOut, except it leaves the camera follow factor alone. It
 	/// is public so it can be started from elsewhere.
 	/// </summary>
-	public IEnumerator delayPopupQuestionDayOut1()
+	public IEnumerator delayPopupQuestionDayOutKeepCamera()
 	{
 		checkBtn = true;
 		iTween.MoveTo(popupQuestionDay.gameObject, iTween.Hash("position",posQD0.position,"time",0.5f,"easetype", iTween.EaseType.linear));

@@ -103,7 +103,7 @@ public class ShopManager : Singleton<ShopManager>
 			else
 			{
 				StartCoroutine(delayBtnShopGo());
-				StartCoroutine(questionManager.delayPopupQuestionDayOut1());
+				StartCoroutine(questionManager.delayPopupQuestionDayOutKeepCamera());
 
 				// Hides the new-item badge once the menu is opened from the closed state.
 				// ItemShopController switches it back on only when it runs.
@@ -208,7 +208,7 @@ public class ShopManager : Singleton<ShopManager>
 			soundController.Sound2(1);
 
 			StartCoroutine(delayBtnShopItemOut(idListItem));
-			StartCoroutine(questionManager.delayPopupQuestionDayOut1());
+			StartCoroutine(questionManager.delayPopupQuestionDayOutKeepCamera());
 		}
 	}
 
